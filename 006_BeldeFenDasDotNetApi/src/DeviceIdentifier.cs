@@ -1,0 +1,100 @@
+using System;
+using System.Runtime.InteropServices;
+using BeldeFen.Das.DeviceManagement;
+
+namespace BeldeFen.Das.DotNetApi
+{
+    public partial class DeviceIdentifier : IDisposable
+    {
+        private unsafe BritetorDevice* m_pDevice;
+        private int instanceId;
+        /// <summary>
+        /// Shared across all instances, so each identifier in the process gets a distinct number.
+        /// </summary>
+        private static int idCount = 0;
+
+        public unsafe DeviceIdentifier(BritetorDevice* pDevice)
+        {
+            m_pDevice = pDevice;
+            // Post-increment: the first identifier created takes 0, the next 1, and so on.
+            instanceId = idCount++;
+        }
+
+        private void DisposeManaged()
+        {
+        }
+
+        /// <summary>
+        /// Each id getter calls into native code on every read and caches nothing, so m_pDevice
+        /// must still be valid.
+        /// </summary>
+        public unsafe int ChipId
+        {
+            get
+            {
+                int result = Module1.aqa(Module1.apz(m_pDevice));
+                return result;
+            }
+        }
+
+        public unsafe int DeviceId
+        {
+            get
+            {
+                int result = Module1.apy(Module1.apz(m_pDevice));
+                return result;
+            }
+        }
+
+        public unsafe int VendorId
+        {
+            get
+            {
+                int result = Module1.apu(Module1.apz(m_pDevice));
+                return result;
+            }
+        }
+
+        public unsafe int ProductId
+        {
+            get
+            {
+                int result = Module1.apt(Module1.apz(m_pDevice));
+                return result;
+            }
+        }
+
+        public string UniqueDisplayName
+        {
+            get
+            {
+                string result;
+                // Only instance 0 shows the bare name. Others get a suffix, e.g. instance 3 of
+                // "Dev" shows "Dev [3]".
+                if (instanceId != 0)
+                {
+                    result = $"{DisplayName} [{instanceId}]";
+                }
+                else
+                {
+                    result = DisplayName;
+                }
+                return result;
+            }
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                DisposeManaged();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
