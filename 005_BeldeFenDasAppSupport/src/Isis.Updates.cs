@@ -1,0 +1,11 @@
+using System;
+
+namespace BeldeFen.Das.AppSupport
+{
+    partial class Isis
+    {
+        private void CheckForUpdates(object sender, EventArgs e)
+        {
+        }
+    }
+}
