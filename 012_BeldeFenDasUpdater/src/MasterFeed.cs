@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using BeldeFen.Das.Utilities;
 
 namespace BeldeFen.Das.Updater
 {

@@ -135,7 +135,7 @@ namespace BeldeFen.Das.Updater
 			// This returns the reader from the attributes to the element before its text content
 			// is read.
 			xmlTextReader.MoveToElement();
-			xmlSerializationUtil.DecodeXmlTextReaderValue(this, GetType().GetProperty("Value"), xmlTextReader);
+			xmlSerializationUtil.DecodeXmlTextReaderValue(this, GetType().GetProperty("Link"), xmlTextReader);
 		}
 		#endregion
 
