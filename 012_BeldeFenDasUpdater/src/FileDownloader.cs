@@ -8,14 +8,16 @@ namespace BeldeFen.Das.Updater
 	public delegate void DownloadProgressHandler(object sender, DownloadEventArgs e);
 
 	/// <summary>
-	/// Downloads one file on a background thread, reporting progress. The events are raised on
-	/// that thread, so forms marshal them with Invoke.
+	/// Downloads one file on a background thread, reporting progress. Like WebClient, the events
+	/// are raised on the synchronization context of the thread that started the download (a form's
+	/// UI thread, once its message loop runs), or on the download thread when there is none.
 	/// </summary>
 	public class FileDownloader
 	{
 		private const int BlockSize = 8192;
 		private volatile bool cancelled;
 		private string downloadStatus = string.Empty;
+		private SynchronizationContext context;
 
 		public event DownloadProgressHandler ProgressChanged;
 		public event EventHandler DownloadComplete;
@@ -35,6 +37,7 @@ namespace BeldeFen.Das.Updater
 		{
 			cancelled = false;
 			downloadStatus = string.Empty;
+			context = SynchronizationContext.Current;
 			Thread thread = new Thread(delegate() { Download(url, destFolder); });
 			thread.IsBackground = true;
 			thread.Start();
@@ -87,14 +90,20 @@ namespace BeldeFen.Das.Updater
 				try { File.Delete(destFile); } catch { }
 				return;
 			}
-			if (DownloadComplete != null)
-				DownloadComplete(this, EventArgs.Empty);
+			Raise(delegate { if (DownloadComplete != null) DownloadComplete(this, EventArgs.Empty); });
 		}
 
 		private void OnProgressChanged(DownloadEventArgs e)
 		{
-			if (ProgressChanged != null)
-				ProgressChanged(this, e);
+			Raise(delegate { if (ProgressChanged != null) ProgressChanged(this, e); });
+		}
+
+		private void Raise(SendOrPostCallback raise)
+		{
+			if (context != null)
+				context.Post(raise, null);
+			else
+				raise(null);
 		}
 	}
 }
