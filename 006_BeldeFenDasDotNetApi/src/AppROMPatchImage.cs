@@ -10,15 +10,15 @@ namespace BeldeFen.Das.DotNetApi
     /// Reports whether the device's flash image carries an application ROM patch. Its value is
     /// never cached.
     /// </summary>
-    public class AppROMPatchImage : DataChangedHandler
+    public partial class AppROMPatchImage : DataChangedHandler
     {
-        unsafe BritetorDevice* m_pDevice;
+        unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
         //*****************************************************************************
         // AppROMPatchImage
         //
         // pDevice -- Pointer to a BritetorDevice object that all of these wrapper objects share
         //*****************************************************************************
-        public unsafe AppROMPatchImage(BritetorDevice* pDevice)
+        public unsafe AppROMPatchImage(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             bool initialized = false;
             try

@@ -6,7 +6,7 @@ namespace BeldeFen.Das.DotNetApi
     /// Reports the state of the current native asynchronous command through static members, so
     /// there is only one command state per process.
     /// </summary>
-    public class AsyncCommandStatus
+    public partial class AsyncCommandStatus
     {
         public static unsafe string CurrentStageDescription
         {

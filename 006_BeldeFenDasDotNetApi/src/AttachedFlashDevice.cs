@@ -8,9 +8,9 @@ namespace BeldeFen.Das.DotNetApi
     /// Entry point for one attached flash device. It is not disposable, so the FlashImage it
     /// creates is never disposed through it.
     /// </summary>
-    public class AttachedFlashDevice
+    public partial class AttachedFlashDevice
     {
-        unsafe BritetorDevice* m_pDevice;
+        unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
 
         FlashImage flashContent;
 
@@ -19,7 +19,7 @@ namespace BeldeFen.Das.DotNetApi
         //
         // pDevice -- Pointer to a BritetorDevice object that all of these wrapper objects share
         //*****************************************************************************
-        public unsafe AttachedFlashDevice(BritetorDevice* pDevice)
+        public unsafe AttachedFlashDevice(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             m_pDevice = pDevice;
 

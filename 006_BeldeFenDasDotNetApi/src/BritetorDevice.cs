@@ -33,7 +33,12 @@ namespace BeldeFen.Das.DotNetApi
         {
             Force = 2,
             Disable = 1,
-            Automatic = 0
+            Automatic = 0,
+            Default = Automatic, AutoConfigMode = Automatic, WaitForDevice = Automatic, RescanWhenComplete = Automatic,
+            FullWait = Automatic, NoWait = Automatic, NoWaitNoAuth = Automatic,
+            NO_ACTION = Disable, NoChange = Disable,
+            Reconfigure = Force, Reset = Force, RECONFIG_ONLY = Force, REMOUNT_DAS = Force, ResetPexAndUsb = Force,
+            ChangeEncryptionSettings = Force
         };
 
         ReconfigurationControlSettings reconfigurationControlSettings = ReconfigurationControlSettings.Automatic;

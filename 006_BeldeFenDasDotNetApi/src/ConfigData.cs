@@ -10,9 +10,9 @@ namespace BeldeFen.Das.DotNetApi
     /// Groups every settings block that shares one device. Its own DataEdited is the OR of the
     /// flags of all those blocks.
     /// </summary>
-    public class ConfigData : DataChangedHandler
+    public partial class ConfigData : DataChangedHandler
     {
-        unsafe BritetorDevice* m_pDevice;
+        unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
 
         MiscellaneousBlock miscellaneousSettings;
         PowerManagementBlock powerManagementSettings;
@@ -27,7 +27,7 @@ namespace BeldeFen.Das.DotNetApi
         //
         // pDevice -- Pointer to a BritetorDevice object that all of these wrapper objects share
         //*****************************************************************************
-        public unsafe ConfigData(BritetorDevice* pDevice)
+        public unsafe ConfigData(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             bool initialized = false;
             try

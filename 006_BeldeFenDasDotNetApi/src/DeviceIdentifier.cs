@@ -6,14 +6,14 @@ namespace BeldeFen.Das.DotNetApi
 {
     public partial class DeviceIdentifier : IDisposable
     {
-        private unsafe BritetorDevice* m_pDevice;
+        private unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
         private int instanceId;
         /// <summary>
         /// Shared across all instances, so each identifier in the process gets a distinct number.
         /// </summary>
         private static int idCount = 0;
 
-        public unsafe DeviceIdentifier(BritetorDevice* pDevice)
+        public unsafe DeviceIdentifier(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             m_pDevice = pDevice;
             // Post-increment: the first identifier created takes 0, the next 1, and so on.

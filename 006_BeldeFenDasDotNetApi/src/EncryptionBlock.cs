@@ -29,10 +29,15 @@ namespace BeldeFen.Das.DotNetApi
             Disabled =  0,
             ECB,
             CBC,
-            XTS
+            XTS,
+            None = Disabled,
+            NoEncryption = Disabled,
+            EncryptionDisabled = Disabled,
+            EncryptionNone = Disabled,
+            NotEncrypted = Disabled
         };
 
-        unsafe BritetorDevice* m_pDevice;
+        unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
         unsafe CipherConfigBlock* m_pConfigBlock;
 
         //*****************************************************************************
@@ -40,7 +45,7 @@ namespace BeldeFen.Das.DotNetApi
         //
         // pDevice -- Pointer to a BritetorDevice object that all of these wrapper objects share
         //*****************************************************************************
-        public unsafe EncryptionBlock(BritetorDevice* pDevice)
+        public unsafe EncryptionBlock(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             bool initialized = false;
             try

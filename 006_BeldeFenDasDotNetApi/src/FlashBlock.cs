@@ -12,7 +12,7 @@ namespace BeldeFen.Das.DotNetApi
     /// </summary>
     public class FlashBlock : DataChangedHandler
     {
-        unsafe BritetorDevice* m_pDevice;
+        unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
         unsafe FlashConfigBlock* m_pConfigBlock;
 
         //*****************************************************************************
@@ -20,7 +20,7 @@ namespace BeldeFen.Das.DotNetApi
         //
         // pDevice -- Pointer to a BritetorDevice object that all of these wrapper objects share
         //*****************************************************************************
-        public unsafe FlashBlock(BritetorDevice* pDevice)
+        public unsafe FlashBlock(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             bool initialized = false;
             try

@@ -10,9 +10,9 @@ namespace BeldeFen.Das.DotNetApi
     /// Top-level wrapper of the flash content: firmware, configuration sector and ROM patch. All
     /// three share the same device pointer.
     /// </summary>
-    public class FlashImage : DataChangedHandler
+    public partial class FlashImage : DataChangedHandler
     {
-        unsafe BritetorDevice* m_pDevice;
+        unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
 
         FirmwareImage firmware;
         ConfigData configSector;
@@ -23,7 +23,7 @@ namespace BeldeFen.Das.DotNetApi
         //
         // pDevice -- Pointer to a BritetorDevice object that all of these wrapper objects share
         //*****************************************************************************
-        public unsafe FlashImage(BritetorDevice* pDevice)
+        public unsafe FlashImage(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             bool initialized = false;
             try

@@ -3,7 +3,7 @@ using BeldeFen.Das.Flash;
 
 namespace BeldeFen.Das.DotNetApi
 {
-    public class FlashParameters
+    public partial class FlashParameters
     {
         /// <summary>
         /// Points at native geometry and timing settings owned elsewhere. Writes go straight

@@ -13,7 +13,7 @@ namespace BeldeFen.Das.DotNetApi
     /// </summary>
     public class MiscellaneousBlock : DataChangedHandler
     {
-        unsafe BritetorDevice* m_pDevice;
+        unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
         unsafe MiscellaneousConfigBlock* m_pConfigBlock;
 
         //*****************************************************************************
@@ -21,7 +21,7 @@ namespace BeldeFen.Das.DotNetApi
         //
         // pDevice -- Pointer to a BritetorDevice object that all of these wrapper objects share
         //*****************************************************************************
-        public unsafe MiscellaneousBlock(BritetorDevice* pDevice)
+        public unsafe MiscellaneousBlock(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             bool initialized = false;
             try
@@ -232,7 +232,7 @@ namespace BeldeFen.Das.DotNetApi
         //*****************************************************************************
         // ReadOrbSplitting
         //
-        // Read-only ReadOrbSplitting
+        // Read/Write ReadOrbSplitting
         //*****************************************************************************
         public unsafe int ReadOrbSplitting
         {
@@ -242,18 +242,34 @@ namespace BeldeFen.Das.DotNetApi
                 // GetOrbValue.
                 return GetOrbValue(m_pConfigBlock->ReadOrbSplit, m_pConfigBlock->ReadOrbSplitEnable);
             }
+            set
+            {
+                if (value != this.ReadOrbSplitting)
+                {
+                    m_pConfigBlock->ReadOrbSplit = SetOrbValue(value, &m_pConfigBlock->ReadOrbSplitEnable);
+                    this.DataEdited = true;
+                }
+            }
         }
 
         //*****************************************************************************
         // WriteOrbSplitting
         //
-        // Read-only WriteOrbSplitting
+        // Read/Write WriteOrbSplitting
         //*****************************************************************************
         public unsafe int WriteOrbSplitting
         {
             get
             {
                 return GetOrbValue(m_pConfigBlock->WriteOrbSplit, m_pConfigBlock->WriteOrbSplitEnable);
+            }
+            set
+            {
+                if (value != this.WriteOrbSplitting)
+                {
+                    m_pConfigBlock->WriteOrbSplit = SetOrbValue(value, &m_pConfigBlock->WriteOrbSplitEnable);
+                    this.DataEdited = true;
+                }
             }
         }
         //*****************************************************************************

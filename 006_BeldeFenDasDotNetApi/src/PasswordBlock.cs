@@ -12,14 +12,14 @@ namespace BeldeFen.Das.DotNetApi
     /// </summary>
     public class PasswordBlock : DataChangedHandler
     {
-        unsafe BritetorDevice* m_pDevice;
+        unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
 
         //*****************************************************************************
         // PasswordBlock
         //
         // pDevice -- Pointer to a BritetorDevice object that all of these wrapper objects share
         //*****************************************************************************
-        public unsafe PasswordBlock(BritetorDevice* pDevice)
+        public unsafe PasswordBlock(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             bool initialized = false;
             try

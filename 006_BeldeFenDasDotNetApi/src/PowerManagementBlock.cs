@@ -12,7 +12,7 @@ namespace BeldeFen.Das.DotNetApi
     /// </summary>
     public class PowerManagementBlock : DataChangedHandler
     {
-        unsafe BritetorDevice* m_pDevice;
+        unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
         unsafe PowerManagementConfigBlock* m_pConfigBlock;
 
         //*****************************************************************************
@@ -20,7 +20,7 @@ namespace BeldeFen.Das.DotNetApi
         //
         // pDevice -- Pointer to a BritetorDevice object that all of these wrapper objects share
         //*****************************************************************************
-        public unsafe PowerManagementBlock(BritetorDevice* pDevice)
+        public unsafe PowerManagementBlock(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             bool initialized = false;
             try

@@ -19,10 +19,11 @@ namespace BeldeFen.Das.DotNetApi
         {
             RAID_1  = 1,
             RAID_0  = 0,
-            Jbod    = 0xFF
+            Jbod    = 0xFF,
+            UNDEF   = -1
         }
 
-        unsafe BritetorDevice* m_pDevice;
+        unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
         unsafe RaidConfigBlock* m_pConfigBlock;
 
         //*****************************************************************************
@@ -30,7 +31,7 @@ namespace BeldeFen.Das.DotNetApi
         //
         // pDevice -- Pointer to a BritetorDevice object that all of these wrapper objects share
         //*****************************************************************************
-        public unsafe RaidBlock(BritetorDevice* pDevice)
+        public unsafe RaidBlock(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             bool initialized = false;
             try

@@ -17,7 +17,7 @@ namespace BeldeFen.Das.DotNetApi
 {
     public partial class SupportedFlashDevices : IDisposable
     {
-        private static string flashFileName = "Flashes.xml";
+        private static string flashFileName = "flashes.xml";
         private Dictionary<int, FlashManufacturerDetails> manufacturers;
         private Dictionary<int, FlashOpcodes> opcodeSets;
         private Dictionary<int, FlashParameters> parameterSets;

@@ -7,8 +7,8 @@ namespace BeldeFen.Das.DotNetApi
     public partial class VirtualCd : IDisposable
     {
         private unsafe VirtualCD* m_pVirtualCd;
-        private unsafe BritetorDevice* m_pDevice;
-        public unsafe VirtualCd(BritetorDevice* pDevice)
+        private unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;
+        public unsafe VirtualCd(BeldeFen.Das.DeviceManagement.BritetorDevice* pDevice)
         {
             m_pDevice = pDevice;
             // Starts null; the constructor never sets a CD pointer of its own.

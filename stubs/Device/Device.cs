@@ -1,0 +1,264 @@
+// Stand-in for the native device layer behind BeldeFen.Das.DotNetApi: the simulated devices. Each device is one
+// file "*.dev" in the folder named by DAS_DEVICES, in the key=value format of KeyFile (also used for .pfi/.pfw/.pcf/
+// .ppi/.pfp files). Reads come from the file, writes change it, deleting the file unplugs the device.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using BeldeFen.Das.Config.StoredConfig;
+using BeldeFen.Das.Common;
+using BeldeFen.Das.Content;
+using BeldeFen.Das.DeviceAccess;
+using BeldeFen.Das.Registers;
+using ChipCatalogue = BeldeFen.Das.DeviceConfiguration.Devices.Device;
+using NativeDevice = BeldeFen.Das.DeviceManagement.BritetorDevice;
+
+namespace BeldeFen.Das.DeviceManagement.Access
+{
+    public unsafe class Device
+    {
+        internal static readonly List<Device> All = new List<Device>();   // index is devNum
+        public static readonly object Sync = new object();
+
+        public readonly NativeDevice* Native;
+        public readonly string Path;          // null for the offline device
+        public KeyFile Flash;                 // what the device holds (the file's content)
+        public bool Present, Rebooting;
+        public string Password;               // password given by the last Authenticate
+        // Working copy of the firmware keys, edited by the programs (the config is in Native->working)
+        public KeyFile Work = new KeyFile();
+        public static readonly string[] FirmwareKeys = { "Firmware", "FirmwareVersion", "FirmwareChipId", "FirmwareBuildTime", "FirmwareDetails" };
+
+        Device(string path, int chipId)
+        {
+            Path = path;
+            Native = (NativeDevice*)Marshal.AllocHGlobal(sizeof(NativeDevice));
+            *Native = new NativeDevice();
+            Native->devNum = All.Count;
+            Native->vcd.devNum = All.Count;
+            Native->flashInfo = &Native->flash;
+            Native->flash.flashImage = &Native->image;
+            Native->devConfigInfo = &Native->config;
+            ConfigSector* w = &Native->working;
+            Native->config.miscBlock = &w->Misc;
+            Native->config.powerManagementBlock = &w->Power;
+            Native->config.RaidBlock = &w->Raid;
+            Native->config.cipherBlock = &w->Cipher;
+            Native->config.FlashConfigBlock = &w->Flash;
+            Native->config.usbBlock = &w->Usb;
+            Flash = new KeyFile();
+            if (path == null)
+            {
+                Flash["ChipId"] = "0x" + chipId.ToString("X4");
+                Flash["ProductId"] = Flash["ChipId"];
+            }
+            All.Add(this);
+        }
+
+        public static Device Get(NativeDevice* p) { return p == null ? null : All[p->devNum]; }
+        public static Device Get(int devNum) { return devNum >= 0 && devNum < All.Count ? All[devNum] : null; }
+
+        public static Device CreateOffline(int chipId)
+        {
+            lock (Sync)
+            {
+                Device d = new Device(null, chipId);
+                d.Refresh();
+                d.ReadWorkingFromFlash();
+                return d;
+            }
+        }
+
+        public static string Folder { get { return Environment.GetEnvironmentVariable("DAS_DEVICES"); } }
+
+        /// <summary>Lists the device files: plugged devices are marked present, the others absent.</summary>
+        public static int Scan(List<IntPtr> found)
+        {
+            string folder = Folder;
+            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
+                return Status.Failed;
+            lock (Sync)
+            {
+                string[] files = Directory.GetFiles(folder, "*.dev");
+                Array.Sort(files, StringComparer.Ordinal);
+                foreach (Device d in All)
+                    if (d.Path != null && Array.IndexOf(files, d.Path) < 0) d.Present = false;
+                foreach (string f in files)
+                {
+                    Device d = All.Find(x => x.Path == f);
+                    bool isNew = d == null;
+                    if (isNew) d = new Device(f, 0);
+                    try { d.Refresh(); }
+                    catch (IOException) { continue; }
+                    if (isNew || !d.Present) d.ReadWorkingFromFlash();
+                    d.Present = true;
+                    found.Add((IntPtr)d.Native);
+                }
+                return files.Length == 0 ? Status.NoPortActivity : Status.OK;
+            }
+        }
+
+        /// <summary>Re-reads the device file; the offline device keeps its in-memory flash.</summary>
+        public void Refresh()
+        {
+            if (Path != null)
+                Flash = KeyFile.Load(Path);
+            int chip = ChipId;
+            Native->dwChipType = (BritetorDeviceManager.eChipId)(chip << 8);
+            Native->ids.ChipId = chip;
+            Native->ids.DeviceId = chip;
+            Native->ids.VendorId = Flash.Int("VendorId", ChipCatalogue.DefaultVendorId);
+            Native->ids.ProductId = Flash.Int("ProductId", chip);
+            Native->ids.ChipRevision = Flash.Int("Revision", 1);
+            Native->detectedFlash.deviceModel = (uint)Flash.Int("FlashModel", 0);
+        }
+
+        /// <summary>Writes the flash back to the device file.</summary>
+        public void Save()
+        {
+            if (Path == null) return;
+            if (Attributes.HasFlag(ChipAttributes.VirtualCd) && DeviceConfig().Misc.EnableVirtualCd)
+                Flash["VcdDrive"] = Flash.Get("VcdDrive", (char)('E' + Native->devNum % 20) + ":");
+            else
+                Flash.Remove("VcdDrive");
+            Flash.Save(Path);
+        }
+
+        public int ChipId { get { return Flash.Int("ChipId", 0); } }
+        public ChipAttributes Attributes { get { return ChipCatalogue.AttributesOf(ChipId); } }
+        public bool HasFirmware { get { return Flash.Get("FirmwareVersion", "").Length > 0; } }
+
+        public DeviceMode Mode
+        {
+            get
+            {
+                if (Path == null || !Present || Rebooting) return DeviceMode.Offline;
+                return HasFirmware ? DeviceMode.Normal : DeviceMode.BootLoader;
+            }
+        }
+
+        /// <summary>The config sector stored on the device, or the defaults when none is stored.</summary>
+        public ConfigSector DeviceConfig()
+        {
+            byte[] b = Flash.Bytes("Config");
+            return b.Length == sizeof(ConfigSector) ? FromBytes(b) : DefaultConfig();
+        }
+
+        public ConfigSector DefaultConfig()
+        {
+            ChipAttributes a = Attributes;
+            ConfigSector c = new ConfigSector();
+            c.Misc.SataPhySpeed = MiscellaneousConfigBlock.eSataSpeed.E_SATA_SPEED_3G;
+            c.Misc.LargeHddSupport = true;
+            c.Misc.EnableNCQ = !a.HasFlag(ChipAttributes.NcqDisabled);
+            c.Misc.EnableSmart = a.HasFlag(ChipAttributes.SmartHealth);
+            c.Misc.EnableSmartTemp = a.HasFlag(ChipAttributes.SmartTemperature);
+            c.Misc.EnableVirtualCd = a.HasFlag(ChipAttributes.VirtualCd);
+            c.Misc.EnableSwitchUtilOnDisk = a.HasFlag(ChipAttributes.DiskConfiguration);
+            c.Misc.UseLocalHddChipSn = !a.HasFlag(ChipAttributes.Raid);
+            c.Raid.RaidMode = a.HasFlag(ChipAttributes.Raid) ? RaidConfigBlock.eRaidMode.JBOD : RaidConfigBlock.eRaidMode.RAID0;
+            c.Raid.RebuildPriority = 0x80;
+            c.Power.PcieSlotBusPowerEnable = a.HasFlag(ChipAttributes.BusPower);
+            c.Usb.VendorId = (ushort)Native->ids.VendorId;
+            c.Usb.ProductId = (ushort)Native->ids.ProductId;
+            c.Usb.BusPower = a.HasFlag(ChipAttributes.BusPower);
+            c.Usb.UasSupported = a.HasFlag(ChipAttributes.Uas);
+            c.Flash.ExternalFlashModel = Native->detectedFlash.deviceModel;
+            SetString(c.Usb.SerialNumber, Flash.Get("Serial", ""));
+            SetString(c.Usb.Manufacturer, "BeldeFen");
+            SetString(c.Usb.Product, ChipCatalogue.NameOf(ChipId));
+            SetString(c.Usb.InquiryVendor, "BeldeFen");
+            SetString(c.Usb.InquiryProduct, ChipCatalogue.NameOf(ChipId));
+            return c;
+        }
+
+        public void ReadWorkingFromFlash()
+        {
+            Native->working = DeviceConfig();
+            ReadFirmwareFromFlash();
+        }
+
+        public void ReadFirmwareFromFlash()
+        {
+            Copy(Flash, Work, FirmwareKeys, "Patch");
+            if (HasFirmware && !Work.ContainsKey("FirmwareChipId")) Work["FirmwareChipId"] = Flash.Get("ChipId", "");
+            SetPatchBounds();
+        }
+
+        public static void Copy(KeyFile from, KeyFile to, params object[] keys)
+        {
+            foreach (object o in keys)
+                foreach (string k in o as string[] ?? new[] { (string)o })
+                    if (from.ContainsKey(k)) to[k] = from[k]; else to.Remove(k);
+        }
+
+        public void SetPatchBounds()
+        {
+            int fw = Work.Bytes("Firmware").Length, patch = Work.Bytes("Patch").Length;
+            Native->image.IsValid = Work.Get("FirmwareVersion", "").Length > 0 || patch > 0;
+            Native->image.AppFrom = patch > 0 ? (uint)fw : 0;
+            Native->image.AppTo = patch > 0 ? (uint)(fw + patch) : 0;
+        }
+
+        public void WriteConfigToFlash()
+        {
+            ConfigSector c = Native->working;
+            Flash.SetBytes("Config", ToBytes(c));
+            // The device enumerates with what its descriptors now say.
+            if (c.Usb.VendorId != 0) Flash["VendorId"] = "0x" + c.Usb.VendorId.ToString("X4");
+            if (c.Usb.ProductId != 0) Flash["ProductId"] = "0x" + c.Usb.ProductId.ToString("X4");
+            string sn = GetString(c.Usb.SerialNumber);
+            if (sn.Length > 0) Flash["Serial"] = sn;
+        }
+
+        public void WriteFirmwareToFlash() { Copy(Work, Flash, FirmwareKeys, "Patch"); }
+
+        public void Erase()
+        {
+            foreach (string k in FirmwareKeys) Flash.Remove(k);
+            foreach (string k in new[] { "Config", "Patch", "Vcd", "VcdName" }) Flash.Remove(k);
+        }
+
+        /// <summary>Simulated re-enumeration after a reset: the device is off the bus for a moment.</summary>
+        public void Reboot()
+        {
+            Rebooting = true;
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                Thread.Sleep(1000);
+                lock (Sync)
+                {
+                    Rebooting = false;
+                    try { Refresh(); if (Path != null && File.Exists(Path)) { Flash.Save(Path + ".tmp"); File.Delete(Path); File.Move(Path + ".tmp", Path); } }
+                    catch (IOException) { }
+                }
+            });
+        }
+
+        public static byte[] ToBytes(ConfigSector c)
+        {
+            byte[] b = new byte[sizeof(ConfigSector)];
+            fixed (byte* p = b) *(ConfigSector*)p = c;
+            return b;
+        }
+
+        public static ConfigSector FromBytes(byte[] b)
+        {
+            fixed (byte* p = b) return *(ConfigSector*)p;
+        }
+
+        public static string GetString(char* s)
+        {
+            int n = 0;
+            while (n < UsbDescriptorConfigBlock.StringLength && s[n] != 0) n++;
+            return new string(s, 0, n);
+        }
+
+        public static void SetString(char* s, string v)
+        {
+            for (int i = 0; i < UsbDescriptorConfigBlock.StringLength; i++)
+                s[i] = i < v.Length && i < UsbDescriptorConfigBlock.StringLength - 1 ? v[i] : '\0';
+        }
+    }
+}

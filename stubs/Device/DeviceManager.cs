@@ -1,0 +1,68 @@
+// Stand-in for the native device layer behind BeldeFen.Das.DotNetApi: the native device manager (scan/rescan of
+// the simulated devices in DAS_DEVICES, the in-memory offline devices, and the manager's access settings).
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using BeldeFen.Das.Common;
+using BeldeFen.Das.DeviceManagement;
+using BeldeFen.Das.DeviceManagement.Access;
+using NativeDevice = BeldeFen.Das.DeviceManagement.BritetorDevice;
+
+public static unsafe partial class Module1
+{
+    static BritetorDeviceManager* manager;
+    static readonly List<IntPtr> found = new List<IntPtr>();
+    static readonly Dictionary<BritetorDeviceManager.eChipId, IntPtr> offline = new Dictionary<BritetorDeviceManager.eChipId, IntPtr>();
+    static bool supportCombi, physicalDevices = true, virtualCds = true;
+    static bool[] disabledAccess = new bool[3];
+
+    public static BritetorDeviceManager* DeviceManager_Get()
+    {
+        if (manager == null)
+        {
+            manager = (BritetorDeviceManager*)Marshal.AllocHGlobal(sizeof(BritetorDeviceManager));
+            manager->instance = 1;
+        }
+        return manager;
+    }
+
+    public static void DeviceManager_Destroy() { }
+
+    /// <summary>Lists the device files. While another command runs the layer is busy (TooManyRequests); with no
+    /// DAS_DEVICES folder it fails; with an empty folder it reports no port activity.</summary>
+    public static int DeviceManager_Scan(BritetorDeviceManager* m, bool rescan)
+    {
+        if (AsyncCommands.Busy) return Status.TooManyRequests;
+        return AsyncCommands.RunNow(rescan ? 3 : 1, delegate
+        {
+            List<IntPtr> list = new List<IntPtr>();
+            int rc = physicalDevices && !disabledAccess[1] ? Device.Scan(list) : Status.NoPortActivity;
+            if (rc == Status.OK || rc == Status.NoPortActivity)
+            {
+                found.Clear();
+                found.AddRange(list);
+            }
+            return rc;
+        });
+    }
+
+    public static int DeviceManager_DeviceCount(BritetorDeviceManager* m) { return found.Count; }
+    public static NativeDevice* DeviceManager_DeviceAt(BritetorDeviceManager* m, int i) { return (NativeDevice*)found[i]; }
+
+    public static NativeDevice* DeviceManager_AddDevice(BritetorDeviceManager* m, BritetorDeviceManager.eChipId chip)
+    {
+        IntPtr p;
+        if (!offline.TryGetValue(chip, out p))
+            offline[chip] = p = (IntPtr)Device.CreateOffline((int)chip >> 8).Native;
+        return (NativeDevice*)p;
+    }
+
+    /// <summary>The memory stays: wrappers handed out earlier may still point at it.</summary>
+    public static void DeviceManager_DeleteDevice(BritetorDeviceManager* m, BritetorDeviceManager.eChipId chip) { offline.Remove(chip); }
+
+    public static bool DeviceManager_SupportCombi(BritetorDeviceManager* m) { return supportCombi; }
+    public static void DeviceManager_SupportCombi(BritetorDeviceManager* m, bool v) { supportCombi = v; }
+    public static void DeviceManager_DisableAccess(BritetorDeviceManager* m, bool udi, bool scsi, bool remote) { disabledAccess = new[] { udi, scsi, remote }; }
+    public static void DeviceManager_AllowAllScsiVids(BritetorDeviceManager* m) { }
+    public static void DeviceManager_ScanFor(BritetorDeviceManager* m, bool physical, bool vcds) { physicalDevices = physical; virtualCds = vcds; }
+}

@@ -1,0 +1,64 @@
+// Stand-in for the native device layer behind BeldeFen.Das.DotNetApi: the stand-in's own file format, shared by
+// the simulated device files (*.dev) and the image/firmware/config/patch files (.pfi/.pfw/.pcf/.ppi/.pfp).
+// Plain "Key=Value" lines; binary values (Firmware, Config, Patch, Vcd) are base64; '#' starts a comment line.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+
+namespace BeldeFen.Das.DeviceManagement.Access
+{
+    public class KeyFile : Dictionary<string, string>
+    {
+        public KeyFile() : base(StringComparer.OrdinalIgnoreCase) { }
+
+        public static KeyFile Load(string path)
+        {
+            KeyFile k = new KeyFile();
+            foreach (string line in File.ReadAllLines(path))
+            {
+                int eq = line.IndexOf('=');
+                if (eq > 0 && !line.StartsWith("#"))
+                    k[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
+            }
+            return k;
+        }
+
+        public void Save(string path)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (KeyValuePair<string, string> kv in this)
+                sb.Append(kv.Key).Append('=').Append(kv.Value).Append('\n');
+            File.WriteAllText(path, sb.ToString());
+        }
+
+        public string Get(string key, string def)
+        {
+            string v;
+            return TryGetValue(key, out v) ? v : def;
+        }
+
+        /// <summary>Decimal or 0x-prefixed hexadecimal.</summary>
+        public int Int(string key, int def)
+        {
+            string v = Get(key, "");
+            int r;
+            if (v.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
+                return int.TryParse(v.Substring(2), NumberStyles.HexNumber, null, out r) ? r : def;
+            return int.TryParse(v, out r) ? r : def;
+        }
+
+        public byte[] Bytes(string key)
+        {
+            try { return Convert.FromBase64String(Get(key, "")); }
+            catch (FormatException) { return new byte[0]; }
+        }
+
+        public void SetBytes(string key, byte[] value)
+        {
+            if (value == null || value.Length == 0) Remove(key);
+            else this[key] = Convert.ToBase64String(value);
+        }
+    }
+}
