@@ -804,13 +804,16 @@ public partial class ProductionProgrammer : PluginSupport.PluginSupport, IDasPlu
             {
                 progressBar.Value = progressBar.Maximum;
                 StatusMessage.DisplayMessage(this, err, DeviceManager);
+                // Cleared before the rescan, which is skipped while an update is in progress;
+                // the rescan after programming never autostarts.
+                updateInProgress = false;
+                autoStartSuspended = true;
                 UpdateAfterDeviceChange();
                 labelUpdateStatus.Visible = progressBar.Visible = false;
                 buttonConfigure.Enabled = true;
                 // Re-running the check leaves the start button enabled only if the attached
                 // devices still qualify.
                 CheckValidToUpdate();
-                updateInProgress = false;
             }
         }
     }
