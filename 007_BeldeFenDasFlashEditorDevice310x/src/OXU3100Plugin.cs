@@ -5,7 +5,6 @@ using BeldeFen.Das.DotNetApi;
 using BeldeFen.Das.FlashEditor.PluginSupport;
 using BeldeFen.Das.FlashEditor.Device310x;
 using System.Drawing;
-using BeldeFen.Das.FlashEditor.Device310x.ControlPanel;
 
 namespace BeldeFen.Das.FlashEditor.Device310x
 {

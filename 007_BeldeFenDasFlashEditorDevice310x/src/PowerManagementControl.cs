@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BeldeFen.Das.Api;
 using BeldeFen.Das.FlashEditor.Device310x.Properties;
 
 

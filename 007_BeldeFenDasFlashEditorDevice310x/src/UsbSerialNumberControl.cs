@@ -265,8 +265,8 @@ namespace BeldeFen.Das.FlashEditor.Device310x
 
         public bool UseHddSerialNumber
         {
-            get { return radioButtonUSBSerial.Checked; }
-            set { radioButtonUSBSerial.Checked = value; }
+            get { return radioButtonHDDSerial.Checked; }
+            set { radioButtonHDDSerial.Checked = value; }
         }
 
         /// <summary>

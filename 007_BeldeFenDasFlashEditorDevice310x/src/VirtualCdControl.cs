@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.IO;
 using System.Diagnostics;
-using BeldeFen.Das.Api;
 using BeldeFen.Das.FlashEditor.Device310x.Properties;
 
 namespace BeldeFen.Das.FlashEditor.Device310x
