@@ -89,7 +89,7 @@ namespace BeldeFen.Das.DeviceManagement.Access
                     Device d = All.Find(x => x.Path == f);
                     bool isNew = d == null;
                     if (isNew) d = new Device(f, 0);
-                    try { d.Refresh(); }
+                    try { d.Refresh(); if (d.UpdateVcdDrive()) d.Flash.Save(f); }
                     catch (IOException) { continue; }
                     if (isNew || !d.Present) d.ReadWorkingFromFlash();
                     d.Present = true;
@@ -118,11 +118,24 @@ namespace BeldeFen.Das.DeviceManagement.Access
         public void Save()
         {
             if (Path == null) return;
+            UpdateVcdDrive();
+            Flash.Save(Path);
+        }
+
+        /// <summary>The virtual CD shows as a drive while the chip has one and the stored config enables it.</summary>
+        public bool UpdateVcdDrive()
+        {
+            string old = Flash.Get("VcdDrive", "");
             if (Attributes.HasFlag(ChipAttributes.VirtualCd) && DeviceConfig().Misc.EnableVirtualCd)
-                Flash["VcdDrive"] = Flash.Get("VcdDrive", (char)('E' + Native->devNum % 20) + ":");
+            {
+                string letter = old;
+                for (char c = 'E'; letter.Length == 0 && c <= 'Z'; c++)
+                    if (!All.Exists(d => d != this && d.Flash.Get("VcdDrive", "") == c + ":")) letter = c + ":";
+                Flash["VcdDrive"] = letter;
+            }
             else
                 Flash.Remove("VcdDrive");
-            Flash.Save(Path);
+            return Flash.Get("VcdDrive", "") != old;
         }
 
         public int ChipId { get { return Flash.Int("ChipId", 0); } }
