@@ -412,7 +412,7 @@ namespace BeldeFen.Das.FlashEditor
                 if (checkVid)
                 {
                     // Check VID/DID
-                    if (!Settings.Default.SuppressBritetorVidMessage && currentPlugin.UsesBritetorVendorId)
+                    if (!Properties.Settings.Default.SuppressBritetorVidMessage && currentPlugin.UsesBritetorVendorId)
                     {
                         accept = MessageBox.Show(this, PluginSupport.PluginSupport.UsesBritetorVendorIdWarning +
                                     " Do you wish to continue with this operation?",
@@ -587,7 +587,7 @@ namespace BeldeFen.Das.FlashEditor
         {
             get 
             {
-                 return false;
+                 return FlashContent != null && FlashContent.DataEdited;
             }
         }
 
@@ -834,15 +834,15 @@ namespace BeldeFen.Das.FlashEditor
                 // SoakWriteLoops repeats the write. Above one, each pass is labelled (3 gives
                 // "(pass 1 of 3)" through "(pass 3 of 3)") and the per-pass success message is not
                 // shown. Zero or less writes nothing.
-                bool keepStatus = Settings.Default.SoakWriteLoops > 1;
-                for (int i = 0; i < Settings.Default.SoakWriteLoops; i++)
+                bool keepStatus = Properties.Settings.Default.SoakWriteLoops > 1;
+                for (int i = 0; i < Properties.Settings.Default.SoakWriteLoops; i++)
                 {
                     // Both the asynchronous start and the progress wait are checked, and a failed
                     // pass does not end the loop.
                     if (BritetorError.CheckBritetorError(CurrentDevice.WriteAllAsync()))
                     {
                         if (BritetorError.CheckBritetorError(DisplayProgressAndWait("Writing image content" + 
-                            (keepStatus ? string.Format(" (pass {0} of {1})", i + 1, Settings.Default.SoakWriteLoops) : string.Empty),
+                            (keepStatus ? string.Format(" (pass {0} of {1})", i + 1, Properties.Settings.Default.SoakWriteLoops) : string.Empty),
                             CurrentDevice)))
                         {
                             if (!keepStatus)
@@ -932,13 +932,13 @@ namespace BeldeFen.Das.FlashEditor
                 "Write Firmware", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
             {
                 // Soak passes behave as in the image write.
-                bool keepStatus = Settings.Default.SoakWriteLoops > 1;
-                for (int i = 0; i < Settings.Default.SoakWriteLoops; i++)
+                bool keepStatus = Properties.Settings.Default.SoakWriteLoops > 1;
+                for (int i = 0; i < Properties.Settings.Default.SoakWriteLoops; i++)
                 {
                     if (BritetorError.CheckBritetorError(CurrentDevice.WriteFirmwareToFlashAsync()))
                     {
                         if (BritetorError.CheckBritetorError(DisplayProgressAndWait("Writing firmware to device" +
-                            (keepStatus ? string.Format(" (pass {0} of {1})", i + 1, Settings.Default.SoakWriteLoops) : string.Empty),
+                            (keepStatus ? string.Format(" (pass {0} of {1})", i + 1, Properties.Settings.Default.SoakWriteLoops) : string.Empty),
                             CurrentDevice)))
                         {
                             if (!keepStatus)

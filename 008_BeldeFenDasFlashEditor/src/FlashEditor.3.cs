@@ -50,19 +50,19 @@ namespace BeldeFen.Das.FlashEditor
 				MessageBox.Show
 					(this
 					, "Are you sure you wish to write this configuration to the device?\n\nNote: The firmware will not be changed"
-					, "Write Firmware"
+					, "Write Configuration"
 					, MessageBoxButtons.YesNo
 					, MessageBoxIcon.Question) == DialogResult.Yes))
 			{
 				// SoakWriteLoops above 1 turns on soak testing, which repeats the same write.
-				bool soakTest = Settings.Default.SoakWriteLoops > 1;
+				bool soakTest = Properties.Settings.Default.SoakWriteLoops > 1;
 				// A SoakWriteLoops value of 1 gives one ordinary write, and 0 or less writes
 				// nothing. With 3, the progress text reads "(pass 1 of 3)" to "(pass 3 of 3)". A
 				// failed pass does not end the loop, so the remaining passes still run.
-				for (int loop = 0; loop < Settings.Default.SoakWriteLoops; ++loop)
+				for (int loop = 0; loop < Properties.Settings.Default.SoakWriteLoops; ++loop)
 				{
 					if (BritetorError.CheckBritetorError(CurrentDevice.WriteConfigToFlashAsync()) &&
-						BritetorError.CheckBritetorError(DisplayProgressAndWait("Writing configuration to device" + (soakTest ? String.Format(" (pass {0} of {1})", loop + 1, Settings.Default.SoakWriteLoops) : String.Empty), CurrentDevice)))
+						BritetorError.CheckBritetorError(DisplayProgressAndWait("Writing configuration to device" + (soakTest ? String.Format(" (pass {0} of {1})", loop + 1, Properties.Settings.Default.SoakWriteLoops) : String.Empty), CurrentDevice)))
 					{
 						// During a soak run, the per-pass success message is suppressed so it
 						// cannot hide the pass progress.
@@ -158,16 +158,16 @@ namespace BeldeFen.Das.FlashEditor
 				// kind, so a patch device never proposes a full image file and the reverse.
 				try
 				{
-					if (Settings.Default.LastImageFileName.Length > 0
-						&& Directory.Exists(Path.GetDirectoryName(Settings.Default.LastImageFileName)))
+					if (Properties.Settings.Default.LastImageFileName.Length > 0
+						&& Directory.Exists(Path.GetDirectoryName(Properties.Settings.Default.LastImageFileName)))
 					{
 						if (CurrentDevice.FlashDevice.FlashContent.Firmware.IsDeviceAppROM
-							&& Settings.Default.LastImageFileName.EndsWith(patchImageFileExtension))
-							return Settings.Default.LastImageFileName;
+							&& Properties.Settings.Default.LastImageFileName.EndsWith(patchImageFileExtension))
+							return Properties.Settings.Default.LastImageFileName;
 
 						if (!CurrentDevice.FlashDevice.FlashContent.Firmware.IsDeviceAppROM
-							&& Settings.Default.LastImageFileName.EndsWith(imageFileExtension))
-							return Settings.Default.LastImageFileName;
+							&& Properties.Settings.Default.LastImageFileName.EndsWith(imageFileExtension))
+							return Properties.Settings.Default.LastImageFileName;
 					}
 				}
 				catch
@@ -193,8 +193,8 @@ namespace BeldeFen.Das.FlashEditor
 			{
 				// Saved at once, so the last used path survives even if the tool later exits
 				// abnormally.
-				Settings.Default.LastImageFileName = value;
-				Settings.Default.Save();
+				Properties.Settings.Default.LastImageFileName = value;
+				Properties.Settings.Default.Save();
 			}
 		}
 
@@ -266,16 +266,16 @@ namespace BeldeFen.Das.FlashEditor
 			{
 				try
 				{
-					if (Settings.Default.LastFirmwareFileName.Length > 0
-						&& Directory.Exists(Path.GetDirectoryName(Settings.Default.LastFirmwareFileName)))
+					if (Properties.Settings.Default.LastFirmwareFileName.Length > 0
+						&& Directory.Exists(Path.GetDirectoryName(Properties.Settings.Default.LastFirmwareFileName)))
 					{
 						if (CurrentDevice.FlashDevice.FlashContent.Firmware.IsDeviceAppROM
-							&& Settings.Default.LastFirmwareFileName.EndsWith(patchFileExtension))
-							return Settings.Default.LastFirmwareFileName;
+							&& Properties.Settings.Default.LastFirmwareFileName.EndsWith(patchFileExtension))
+							return Properties.Settings.Default.LastFirmwareFileName;
 
 						if (!CurrentDevice.FlashDevice.FlashContent.Firmware.IsDeviceAppROM
-							&& Settings.Default.LastFirmwareFileName.EndsWith(firmwareFileExtension))
-							return Settings.Default.LastFirmwareFileName;
+							&& Properties.Settings.Default.LastFirmwareFileName.EndsWith(firmwareFileExtension))
+							return Properties.Settings.Default.LastFirmwareFileName;
 					}
 				}
 				catch
@@ -299,8 +299,8 @@ namespace BeldeFen.Das.FlashEditor
 			}
 			set
 			{
-				Settings.Default.LastFirmwareFileName = value;
-				Settings.Default.Save();
+				Properties.Settings.Default.LastFirmwareFileName = value;
+				Properties.Settings.Default.Save();
 			}
 		}
 
@@ -438,9 +438,9 @@ namespace BeldeFen.Das.FlashEditor
 			{
 				try
 				{
-					if (Settings.Default.LastConfigFileName.Length > 0
-						&& Directory.Exists(Path.GetDirectoryName(Settings.Default.LastConfigFileName)))
-						return Settings.Default.LastConfigFileName;
+					if (Properties.Settings.Default.LastConfigFileName.Length > 0
+						&& Directory.Exists(Path.GetDirectoryName(Properties.Settings.Default.LastConfigFileName)))
+						return Properties.Settings.Default.LastConfigFileName;
 				}
 				catch
 				{ }
@@ -451,8 +451,8 @@ namespace BeldeFen.Das.FlashEditor
 			}
 			set
 			{
-				Settings.Default.LastConfigFileName = value;
-				Settings.Default.Save();
+				Properties.Settings.Default.LastConfigFileName = value;
+				Properties.Settings.Default.Save();
 			}
 		}
 
@@ -605,9 +605,9 @@ namespace BeldeFen.Das.FlashEditor
 
 		private void startInSimpleModeToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Settings.Default.StartInSimpleMode = !Settings.Default.StartInSimpleMode;
-			startInSimpleModeToolStripMenuItem.Checked = Settings.Default.StartInSimpleMode;
-			Settings.Default.Save();
+			Properties.Settings.Default.StartInSimpleMode = !Properties.Settings.Default.StartInSimpleMode;
+			startInSimpleModeToolStripMenuItem.Checked = Properties.Settings.Default.StartInSimpleMode;
+			Properties.Settings.Default.Save();
 		}
 		#endregion Simple/Advanced Mode Handling
 

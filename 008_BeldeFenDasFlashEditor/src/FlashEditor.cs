@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using BeldeFen.Das.DotNetApi;
 using BeldeFen.Das.FlashEditor.PluginSupport;
 using BeldeFen.Das.AppSupport;
+using BeldeFen.Das.PluginSupport;
 
 namespace BeldeFen.Das.FlashEditor
 {

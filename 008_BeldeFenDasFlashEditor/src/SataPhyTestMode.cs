@@ -357,7 +357,7 @@ namespace BeldeFen.Das.FlashEditor
 				radioButtonLimit30.Checked ? 2 :
 				3;
 			// Read before Close() so the message box, shown after this dialog goes, has an owner.
-			IWin32Window owner = this.Parent;
+			IWin32Window owner = this.Owner;
 			// Note the argument order: speed limit comes before test pattern.
 			currentDevice.EnterSataPhyTestMode( portNum, speedLimit, testPattern );
 			Close();
