@@ -148,7 +148,13 @@ namespace BeldeFen.Das.Gateway
 		}
 		private void CloseWizard(DialogResult result)
 		{
-
+			// The wizard is shown in a modal dialog (see ConfigureControl); setting its result
+			// closes it.
+			Form form = FindForm();
+			if (form != null)
+			{
+				form.DialogResult = result;
+			}
 		}
 		private void ConfigurationWizard_EncryptionInitialised(object sender, System.EventArgs e)
 		{

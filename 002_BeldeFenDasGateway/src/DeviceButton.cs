@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using BeldeFen.Das.DotNetApi;
 
+using static BeldeFen.Das.Gateway.Gateway;
 namespace BeldeFen.Das.Gateway
 {
 	/// <summary>

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
+using static BeldeFen.Das.Gateway.Gateway;
 namespace BeldeFen.Das.Gateway
 {
     /// <summary>
@@ -130,7 +131,7 @@ namespace BeldeFen.Das.Gateway
             // Apply customised appearance
             this.BackColor = GatewayBranding.Appearance.MarginColour;
 
-            borderPanelBackground.SetWatermarkShade(GatewayBranding.Appearance.OptionWatermarkImage as Bitmap, GatewayBranding.Appearance.UseOptionWatermark, Color.Transparent);
+            Gateway.SetWatermarkShade(borderPanelBackground, GatewayBranding.Appearance.OptionWatermarkImage as Bitmap, GatewayBranding.Appearance.UseOptionWatermark, Color.Transparent);
             borderPanel.BorderColour = GatewayBranding.Appearance.BorderColour;
 
             labelIntro.ForeColor = GatewayBranding.Appearance.ForegroundColour;

@@ -24,7 +24,7 @@ namespace BeldeFen.Das.Gateway
 		/// <summary>
 		/// The branding for the device
 		/// </summary>
-		private Core.Branding.BrandingDevice deviceBranding;
+		private BrandingDevice deviceBranding;
 
 		#endregion Variables
 

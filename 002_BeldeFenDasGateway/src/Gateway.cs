@@ -12,7 +12,6 @@ namespace BeldeFen.Das.Gateway
 
 	using Microsoft.Win32;
 
-	using BeldeFen.Das.Gateway.Core.Branding;
 	using BeldeFen.Das.Gateway.Core.Helpers;
 
 	using BeldeFen.Das.DotNetApi;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using BeldeFen.Das.DotNetApi;
-using GatewayBranding = BeldeFen.Das.Gateway.Gateway.GatewayBranding;
+using static BeldeFen.Das.Gateway.Gateway;
 
 namespace BeldeFen.Das.Gateway
 {

@@ -32,7 +32,7 @@ namespace BeldeFen.Das.Gateway
         /// <summary>
         /// Warning about optional reconfiguration requirement.
         /// </summary>
-        private Core.WarningControl warningControl;
+        private WarningControl warningControl;
         /// <summary>
         /// Panel holding the password initialisation control.
         /// </summary>
@@ -67,7 +67,7 @@ namespace BeldeFen.Das.Gateway
             this.panelContent = new System.Windows.Forms.Panel();
             this.buttonReset = new SelectionButton();
             this.panelReset = new System.Windows.Forms.Panel();
-            this.warningControl = new BeldeFen.Das.Gateway.Core.WarningControl();
+            this.warningControl = new WarningControl();
             this.panelPasswords = new System.Windows.Forms.Panel();
             this.panelContent.SuspendLayout();
             this.panelReset.SuspendLayout();
@@ -269,7 +269,7 @@ namespace BeldeFen.Das.Gateway
                         // four-digit hex IDs. For example, VendorId 0x1A2B and ProductId 0xC give
                         // "Vid1A2B_Pid000C.pcf". No separator is inserted, so the folder value
                         // must end with one.
-                        string file = string.Format("{0}Vid{1}_Pid{2}.pcf", Core.Branding.Resources.SupportFileFolder, currentDevice.Identifier.VendorId.ToString("X04"), currentDevice.Identifier.ProductId.ToString("X04"));
+                        string file = string.Format("{0}Vid{1}_Pid{2}.pcf", Branding.SupportFileFolder, currentDevice.Identifier.VendorId.ToString("X04"), currentDevice.Identifier.ProductId.ToString("X04"));
 
                         // If the file is absent or fails to load, this is ignored, and the write
                         // below uses whatever the config sector already holds.

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
  
 using BeldeFen.Das.Gateway;
-using BeldeFen.Das.Gateway.Core.Branding;
 
 namespace BeldeFen.Das.Gateway
 {
@@ -35,19 +34,19 @@ namespace BeldeFen.Das.Gateway
 
                 switch (Gateway.GatewayBranding.Appearance.WindowsButtonStyle)
                 {
-                    case Core.Branding.Appearance.ButtonStyle.Flat:
+                    case BrandingWindowAppearance.ButtonStyle.Flat:
                         FlatStyle = FlatStyle.Flat;
                         break;
-                    case Core.Branding.Appearance.ButtonStyle.Popup:
+                    case BrandingWindowAppearance.ButtonStyle.Popup:
                         FlatStyle = FlatStyle.Popup;
                         break;
-                    case Core.Branding.Appearance.ButtonStyle.Standard:
+                    case BrandingWindowAppearance.ButtonStyle.Standard:
                         FlatStyle = FlatStyle.Standard;
                         break;
-                    case Core.Branding.Appearance.ButtonStyle.System:
+                    case BrandingWindowAppearance.ButtonStyle.System:
                         FlatStyle = FlatStyle.System;
                         break;
-                    case Core.Branding.Appearance.ButtonStyle.Bitmap:
+                    case BrandingWindowAppearance.ButtonStyle.Bitmap:
                         FlatStyle = FlatStyle.Flat;
                         useBitmap = true;
                         break;

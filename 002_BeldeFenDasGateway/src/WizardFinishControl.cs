@@ -52,7 +52,7 @@ namespace BeldeFen.Das.Gateway
         private void InitializeComponent()
         {
             this.panelContent = new System.Windows.Forms.Panel();
-            this.warningControl = new BeldeFen.Das.Gateway.Core.WarningControl();
+            this.warningControl = new WarningControl();
             this.labelOverview = new System.Windows.Forms.Label();
             this.labelTitle = new System.Windows.Forms.Label();
             this.panelContent.SuspendLayout();

@@ -78,6 +78,8 @@ namespace BeldeFen.Das.Gateway
         public string DeletePasswordButton { get => this.deletePasswordButton; set => this.deletePasswordButton = value; }
         public string DeletePasswordLabel { get => this.deletePasswordLabel; set => this.deletePasswordLabel = value; }
         public bool DisableCancelOnPasswordInitialise { get => this.disableCancelOnPasswordInitialise; set => this.disableCancelOnPasswordInitialise = value; }
+        private string updateSuccessfulMessage = "Password updated";
+        public string UpdateSuccessfulMessage { get => this.updateSuccessfulMessage; set => this.updateSuccessfulMessage = value; }
     }
 
     /// <summary>
@@ -136,6 +138,11 @@ namespace BeldeFen.Das.Gateway
 
         public SerializableDictionary<int, string> ErrorLookup { get => this.errorLookup; set => this.errorLookup = value; }
         public string UnknownErrorMessage { get => this.unknownErrorMessage; set => this.unknownErrorMessage = value; }
+
+        public bool KnownError(int error)
+        {
+            return this.errorLookup.ContainsKey(error);
+        }
 
         /// <summary>
         /// Maps a numeric error code to display text. Known codes return their configured string.
@@ -219,6 +226,14 @@ namespace BeldeFen.Das.Gateway
         /// Computed from WaitImageId on each read, and not serialized because it has no setter.
         /// </summary>
         public Image WaitImage { get => Branding.Settings.Resources.ImageResource(this.waitImageId); }
+        private string resetHeaderDescription = "Reset the device to its factory settings";
+        private string resetImageId = "reset";
+        private string setupImageId = "setup";
+        public string ResetHeaderDescription { get => this.resetHeaderDescription; set => this.resetHeaderDescription = value; }
+        public string ResetImageId { get => this.resetImageId; set => this.resetImageId = value; }
+        public Image ResetImage { get => Branding.Settings.Resources.ImageResource(this.resetImageId); }
+        public string SetupImageId { get => this.setupImageId; set => this.setupImageId = value; }
+        public Image SetupImage { get => Branding.Settings.Resources.ImageResource(this.setupImageId); }
     }
 
     /// <summary>
@@ -263,6 +278,7 @@ namespace BeldeFen.Das.Gateway
         private BrandingSettings appSettings = new BrandingSettings();
         private BrandingResources resources = new BrandingResources();
         private BrandingMessages errorMessages = new BrandingMessages();
+        private BrandingInitialSetup initialSetup = new BrandingInitialSetup();
 
         private static Branding settings;
 
@@ -359,6 +375,7 @@ namespace BeldeFen.Das.Gateway
         public BrandingSettings Preferences { get => this.appSettings; set => this.appSettings = value; }
         public BrandingResources Resources { get => this.resources; set => this.resources = value; }
         public BrandingMessages ErrorMessages { get => this.errorMessages; set => this.errorMessages = value; }
+        public BrandingInitialSetup InitialSetup { get => this.initialSetup; set => this.initialSetup = value; }
     }
 
     /// <summary>
@@ -597,5 +614,95 @@ namespace BeldeFen.Das.Gateway
         /// file turns it off.
         /// </summary>
         public bool ShowLockStateImage { get => this.showLockStateImage; set => this.showLockStateImage = value; }
+
+        /// <summary>
+        /// With SeparateLockUnlock the lock/unlock page is a screen of its own, of LockUnlockSize,
+        /// reached from the mode select image (LockEnterImage) and left by LockExitImage.
+        /// </summary>
+        private bool separateLockUnlock;
+        private string separateLockUnlockPrompt = string.Empty;
+        private bool separateLockUnlockPromptShown;
+        private bool separateLockUnlockStateShown;
+        private Size lockUnlockSize = new Size(480, 320);
+        private string lockExitImageId = "lockExit";
+        private string lockEnterImageId = "lockEnter";
+        private string lockUnlockModeTooltip = string.Empty;
+        private string settingsModeTooltip = string.Empty;
+
+        public bool SeparateLockUnlock { get => this.separateLockUnlock; set => this.separateLockUnlock = value; }
+        public string SeparateLockUnlockPrompt { get => this.separateLockUnlockPrompt; set => this.separateLockUnlockPrompt = value; }
+        public bool SeparateLockUnlockPromptShown { get => this.separateLockUnlockPromptShown; set => this.separateLockUnlockPromptShown = value; }
+        public bool SeparateLockUnlockStateShown { get => this.separateLockUnlockStateShown; set => this.separateLockUnlockStateShown = value; }
+        public Size LockUnlockSize { get => this.lockUnlockSize; set => this.lockUnlockSize = value; }
+        public string LockExitImageId { get => this.lockExitImageId; set => this.lockExitImageId = value; }
+        public Image LockExitImage { get => Branding.Settings.Resources.ImageResource(this.lockExitImageId); }
+        public string LockEnterImageId { get => this.lockEnterImageId; set => this.lockEnterImageId = value; }
+        public Image LockEnterImage { get => Branding.Settings.Resources.ImageResource(this.lockEnterImageId); }
+        public string LockUnlockModeTooltip { get => this.lockUnlockModeTooltip; set => this.lockUnlockModeTooltip = value; }
+        public string SettingsModeTooltip { get => this.settingsModeTooltip; set => this.settingsModeTooltip = value; }
+    }
+
+    /// <summary>
+    /// Texts of the initial set-up page, offered for a device seen for the first time: protect it
+    /// with a password, decide later (showing or hiding the virtual CD), or remove the virtual CD.
+    /// </summary>
+    public class BrandingInitialSetup
+    {
+        private bool showInitialSetup = true;
+        private string headerDescription = "Initial setup";
+        private string passwordProtectText = "Protect this device with a password";
+        private string passwordWarning = "Setting a password encrypts the device: any existing data on it will be lost";
+        private string enterNewPassword = "Enter the password";
+        private string notNowText = "Not now";
+        private string notNowDescription = "Leave the device unprotected for now. You can set a password later.";
+        private string showVcdDescription = "Show the virtual CD holding the software";
+        private string hideVcdDescription = "Hide the virtual CD";
+        private string removeText = "Remove the virtual CD";
+        private string removeVcdDescription = "Remove the virtual CD permanently and use the whole device for data";
+        private string removeVcdWarning = "The device will be reformatted and any existing data on it will be lost";
+
+        /// <summary>
+        /// Show the initial set-up page when a device is seen for the first time.
+        /// </summary>
+        public bool ShowInitialSetup { get => this.showInitialSetup; set => this.showInitialSetup = value; }
+        public string HeaderDescription { get => this.headerDescription; set => this.headerDescription = value; }
+        public string PasswordProtectText { get => this.passwordProtectText; set => this.passwordProtectText = value; }
+        public string PasswordWarning { get => this.passwordWarning; set => this.passwordWarning = value; }
+        public string EnterNewPassword { get => this.enterNewPassword; set => this.enterNewPassword = value; }
+        public string NotNowText { get => this.notNowText; set => this.notNowText = value; }
+        public string NotNowDescription { get => this.notNowDescription; set => this.notNowDescription = value; }
+        public string ShowVcdDescription { get => this.showVcdDescription; set => this.showVcdDescription = value; }
+        public string HideVcdDescription { get => this.hideVcdDescription; set => this.hideVcdDescription = value; }
+        public string RemoveText { get => this.removeText; set => this.removeText = value; }
+        public string RemoveVcdDescription { get => this.removeVcdDescription; set => this.removeVcdDescription = value; }
+        public string RemoveVcdWarning { get => this.removeVcdWarning; set => this.removeVcdWarning = value; }
+    }
+
+    /// <summary>
+    /// A font named in the branding file's Fonts table.
+    /// </summary>
+    public class FontDetails
+    {
+        private string name = "Microsoft Sans Serif";
+        private float size = 8.25F;
+        private bool bold;
+        private bool italic;
+
+        public FontDetails()
+        {
+        }
+
+        public FontDetails(string name, float size, bool bold, bool italic)
+        {
+            this.name = name;
+            this.size = size;
+            this.bold = bold;
+            this.italic = italic;
+        }
+
+        public string Name { get => this.name; set => this.name = value; }
+        public float Size { get => this.size; set => this.size = value; }
+        public bool Bold { get => this.bold; set => this.bold = value; }
+        public bool Italic { get => this.italic; set => this.italic = value; }
     }
 }

@@ -645,6 +645,329 @@ namespace BeldeFen.Das.Gateway
         {
             get { return Branding.Settings.Resources.ColorResource(MarginColorId); }
         }
+
+        // Names used by the application pages for members above
+
+        [System.Xml.Serialization.XmlIgnore]
+        public Size Size
+        {
+            get { return FormSize; }
+            set { FormSize = value; }
+        }
+
+        public Icon GatewayIcon
+        {
+            get { return TitleBarIcon; }
+        }
+
+        public Color DisabledForeColour
+        {
+            get { return DisabledForeColor; }
+        }
+
+        public Color DisabledBackColour
+        {
+            get { return DisabledBackColor; }
+        }
+
+        // Fonts, looked up by id in Resources.Fonts
+
+        string defaultFontId = "default";
+        public string DefaultFontId
+        {
+            get { return defaultFontId; }
+            set { defaultFontId = value; }
+        }
+        public Font DefaultFont
+        {
+            get { return Branding.Settings.Resources.FontResource(defaultFontId); }
+        }
+
+        string mainHeaderFontId = "mainHeader";
+        public string MainHeaderFontId
+        {
+            get { return mainHeaderFontId; }
+            set { mainHeaderFontId = value; }
+        }
+        public Font MainHeaderFont
+        {
+            get { return Branding.Settings.Resources.FontResource(mainHeaderFontId); }
+        }
+
+        string secondHeaderFontId = "secondHeader";
+        public string SecondHeaderFontId
+        {
+            get { return secondHeaderFontId; }
+            set { secondHeaderFontId = value; }
+        }
+        public Font SecondHeaderFont
+        {
+            get { return Branding.Settings.Resources.FontResource(secondHeaderFontId); }
+        }
+
+        string thirdHeaderFontId = "thirdHeader";
+        public string ThirdHeaderFontId
+        {
+            get { return thirdHeaderFontId; }
+            set { thirdHeaderFontId = value; }
+        }
+        public Font ThirdHeaderFont
+        {
+            get { return Branding.Settings.Resources.FontResource(thirdHeaderFontId); }
+        }
+
+        string optionFontId = "option";
+        public string OptionFontId
+        {
+            get { return optionFontId; }
+            set { optionFontId = value; }
+        }
+        public Font OptionFont
+        {
+            get { return Branding.Settings.Resources.FontResource(optionFontId); }
+        }
+
+        string buttonFontId = "button";
+        public string ButtonFontId
+        {
+            get { return buttonFontId; }
+            set { buttonFontId = value; }
+        }
+        public Font ButtonFont
+        {
+            get { return Branding.Settings.Resources.FontResource(buttonFontId); }
+        }
+
+        string copyrightFontId = "copyright";
+        public string CopyrightFontId
+        {
+            get { return copyrightFontId; }
+            set { copyrightFontId = value; }
+        }
+        public Font CopyrightFont
+        {
+            get { return Branding.Settings.Resources.FontResource(copyrightFontId); }
+        }
+
+        string deviceFontId = "device";
+        public string DeviceFontId
+        {
+            get { return deviceFontId; }
+            set { deviceFontId = value; }
+        }
+        public Font DeviceFont
+        {
+            get { return Branding.Settings.Resources.FontResource(deviceFontId); }
+        }
+
+        string initialSetupFontId = "initialSetup";
+        public string InitialSetupFontId
+        {
+            get { return initialSetupFontId; }
+            set { initialSetupFontId = value; }
+        }
+        public Font InitialSetupFont
+        {
+            get { return Branding.Settings.Resources.FontResource(initialSetupFontId); }
+        }
+
+        string titleFontId = "title";
+        public string TitleFontId
+        {
+            get { return titleFontId; }
+            set { titleFontId = value; }
+        }
+        public Font TitleFont
+        {
+            get { return Branding.Settings.Resources.FontResource(titleFontId); }
+        }
+
+        string warningFontId = "warning";
+        public string WarningFontId
+        {
+            get { return warningFontId; }
+            set { warningFontId = value; }
+        }
+        public Font WarningFont
+        {
+            get { return Branding.Settings.Resources.FontResource(warningFontId); }
+        }
+
+        // Further layout switches
+
+        public enum ButtonStyle
+        {
+            Standard,
+            Flat,
+            Popup,
+            System,
+            Bitmap
+        }
+
+        ButtonStyle windowsButtonStyle = ButtonStyle.Standard;
+        /// <summary>
+        /// Style of the action buttons; Bitmap paints ButtonBitmap behind the text
+        /// </summary>
+        public ButtonStyle WindowsButtonStyle
+        {
+            get { return windowsButtonStyle; }
+            set { windowsButtonStyle = value; }
+        }
+
+        string buttonBitmapId = "button";
+        public string ButtonBitmapId
+        {
+            get { return buttonBitmapId; }
+            set { buttonBitmapId = value; }
+        }
+
+        public Image ButtonBitmap
+        {
+            get { return Branding.Settings.Resources.ImageResource(buttonBitmapId); }
+        }
+
+        bool allowCurrentOptionDeselection = false;
+        /// <summary>
+        /// Clicking the selected option button again shows an empty page
+        /// </summary>
+        public bool AllowCurrentOptionDeselection
+        {
+            get { return allowCurrentOptionDeselection; }
+            set { allowCurrentOptionDeselection = value; }
+        }
+
+        bool invertOptionButtonLayout = false;
+        /// <summary>
+        /// For left/right option buttons, swaps the sides of the text and the image
+        /// </summary>
+        public bool InvertOptionButtonLayout
+        {
+            get { return invertOptionButtonLayout; }
+            set { invertOptionButtonLayout = value; }
+        }
+
+        bool showHeaderLineUnder = false;
+        public bool ShowHeaderLineUnder
+        {
+            get { return showHeaderLineUnder; }
+            set { showHeaderLineUnder = value; }
+        }
+
+        int lineUnderWidth = 1;
+        public int LineUnderWidth
+        {
+            get { return lineUnderWidth; }
+            set { lineUnderWidth = value; }
+        }
+
+        string headerLineUnderColorId = string.Empty;
+        public string HeaderLineUnderColorId
+        {
+            get { return headerLineUnderColorId; }
+            set { headerLineUnderColorId = value; }
+        }
+
+        public Color HeaderLineUnderColour
+        {
+            get { return Branding.Settings.Resources.ColorResource(HeaderLineUnderColorId); }
+        }
+
+        string multipleDeviceImageId = "multipleDevices";
+        public string MultipleDeviceImageId
+        {
+            get { return multipleDeviceImageId; }
+            set { multipleDeviceImageId = value; }
+        }
+
+        /// <summary>
+        /// Shown beside the device details when more than one device is attached
+        /// </summary>
+        public Image MultipleDeviceImage
+        {
+            get { return Branding.Settings.Resources.ImageResource(multipleDeviceImageId); }
+        }
+
+        string multipleDeviceText = "{0} devices are attached. Select the device to manage:";
+        /// <summary>
+        /// Heading of the device selection popup; {0} is the number of devices
+        /// </summary>
+        public string MultipleDeviceText
+        {
+            get { return multipleDeviceText; }
+            set { multipleDeviceText = value; }
+        }
+
+        string noSupportedDevicesHint = string.Empty;
+        /// <summary>
+        /// Hint displayed if devices are attached but none of them is supported
+        /// </summary>
+        public string NoSupportedDevicesHint
+        {
+            get { return noSupportedDevicesHint; }
+            set { noSupportedDevicesHint = value; }
+        }
+
+        string optionWatermarkImageId = "optionWatermark";
+        public string OptionWatermarkImageId
+        {
+            get { return optionWatermarkImageId; }
+            set { optionWatermarkImageId = value; }
+        }
+
+        public Image OptionWatermarkImage
+        {
+            get { return Branding.Settings.Resources.ImageResource(optionWatermarkImageId); }
+        }
+
+        bool useOptionWatermark = false;
+        public bool UseOptionWatermark
+        {
+            get { return useOptionWatermark; }
+            set { useOptionWatermark = value; }
+        }
+
+        string selectionImageId = "selection";
+        public string SelectionImageId
+        {
+            get { return selectionImageId; }
+            set { selectionImageId = value; }
+        }
+
+        /// <summary>
+        /// Shadow image drawn under the selected option button
+        /// </summary>
+        public Image SelectionImage
+        {
+            get { return Branding.Settings.Resources.ImageResource(selectionImageId); }
+        }
+
+        int selectionMargin = 0;
+        /// <summary>
+        /// Space kept for SelectionImage beside the option buttons; negative spreads the buttons
+        /// over the available height
+        /// </summary>
+        public int SelectionMargin
+        {
+            get { return selectionMargin; }
+            set { selectionMargin = value; }
+        }
+
+        bool showApplicationNameForSelection = false;
+        public bool ShowApplicationNameForSelection
+        {
+            get { return showApplicationNameForSelection; }
+            set { showApplicationNameForSelection = value; }
+        }
+
+        bool showSingleDeviceDetails = true;
+        /// <summary>
+        /// Show the device details line when only one device is attached
+        /// </summary>
+        public bool ShowSingleDeviceDetails
+        {
+            get { return showSingleDeviceDetails; }
+            set { showSingleDeviceDetails = value; }
+        }
     }
 
     /// <summary>
@@ -865,6 +1188,50 @@ namespace BeldeFen.Das.Gateway
 
             // Null is returned when the id is unmapped or the file could not be loaded as an icon.
             // TitleBarIcon passes this null straight through.
+            return null;
+        }
+
+        Dictionary<string, Font> fonts = new Dictionary<string, Font>();
+
+        SerializableDictionary<string, FontDetails> fontDetails = new SerializableDictionary<string, FontDetails>();
+        public SerializableDictionary<string, FontDetails> Fonts
+        {
+            get { return fontDetails; }
+            set { fontDetails = value; }
+        }
+
+        public BrandingResources()
+        {
+            // Fonts present before any XML is applied
+            fontDetails.Add("default", new FontDetails("Microsoft Sans Serif", 8.25F, false, false));
+            fontDetails.Add("mainHeader", new FontDetails("Microsoft Sans Serif", 12F, true, false));
+            fontDetails.Add("secondHeader", new FontDetails("Microsoft Sans Serif", 10F, false, false));
+            fontDetails.Add("thirdHeader", new FontDetails("Microsoft Sans Serif", 8.25F, false, false));
+            fontDetails.Add("option", new FontDetails("Microsoft Sans Serif", 10F, false, false));
+            fontDetails.Add("button", new FontDetails("Microsoft Sans Serif", 8.25F, false, false));
+            fontDetails.Add("copyright", new FontDetails("Microsoft Sans Serif", 7F, false, false));
+            fontDetails.Add("device", new FontDetails("Microsoft Sans Serif", 8.25F, false, false));
+            fontDetails.Add("initialSetup", new FontDetails("Microsoft Sans Serif", 10F, true, false));
+            fontDetails.Add("title", new FontDetails("Microsoft Sans Serif", 10F, true, false));
+            fontDetails.Add("warning", new FontDetails("Microsoft Sans Serif", 8.25F, false, true));
+        }
+
+        public Font FontResource(string id)
+        {
+            // Fonts follow the caching rules of images; an id with no entry gives null, which
+            // leaves a control with its parent's font.
+            if (fonts.ContainsKey(id))
+                return fonts[id];
+
+            if (fontDetails.ContainsKey(id))
+            {
+                FontDetails details = fontDetails[id];
+                FontStyle style = (details.Bold ? FontStyle.Bold : FontStyle.Regular) | (details.Italic ? FontStyle.Italic : FontStyle.Regular);
+                Font temp = new Font(details.Name, details.Size, style);
+                fonts.Add(id, temp);
+                return temp;
+            }
+
             return null;
         }
     }
@@ -1182,6 +1549,27 @@ namespace BeldeFen.Das.Gateway
         {
             // The default id is "virtualCd", which resolves only if ImageFiles maps it.
             get { return Branding.Settings.Resources.ImageResource(virtualCdImageId); }
+        }
+
+        string showDescription = "Show the virtual CD";
+        public string ShowDescription
+        {
+            get { return showDescription; }
+            set { showDescription = value; }
+        }
+
+        string hideDescription = "Hide the virtual CD until it is shown again";
+        public string HideDescription
+        {
+            get { return hideDescription; }
+            set { hideDescription = value; }
+        }
+
+        string removeDescription = "Remove the virtual CD permanently";
+        public string RemoveDescription
+        {
+            get { return removeDescription; }
+            set { removeDescription = value; }
         }
     }
 

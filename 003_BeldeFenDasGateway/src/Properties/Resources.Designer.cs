@@ -49,5 +49,14 @@ namespace BeldeFen.Das.Gateway.Properties
                 return ((System.Drawing.Icon)(obj));
             }
         }
+
+        internal static System.Drawing.Bitmap Unlocked
+        {
+            get
+            {
+                object obj = ResourceManager.GetObject("Unlocked", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

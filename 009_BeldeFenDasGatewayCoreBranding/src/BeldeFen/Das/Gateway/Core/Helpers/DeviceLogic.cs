@@ -107,6 +107,27 @@ namespace BeldeFen.Das.Gateway.Core.Helpers
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool ShowEncryption(BeldeFen.Das.DotNetApi.BritetorDevice device)
+    {
+      return m_pLogic->ShowEncryption(UnmanagedDevice(device));
+    }
+
+    public unsafe string HeaderTextFirstLine(BeldeFen.Das.DotNetApi.BritetorDevice device)
+    {
+      return m_pLogic->HeaderTextFirstLine(UnmanagedDevice(device));
+    }
+
+    public unsafe string HeaderTextSecondLine(BeldeFen.Das.DotNetApi.BritetorDevice device)
+    {
+      return m_pLogic->HeaderTextSecondLine(UnmanagedDevice(device));
+    }
+
+    public unsafe string HeaderTextThirdLine(BeldeFen.Das.DotNetApi.BritetorDevice device)
+    {
+      return m_pLogic->HeaderTextThirdLine(UnmanagedDevice(device));
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool ShowMiscellaneous(BeldeFen.Das.DotNetApi.BritetorDevice device)
     {
       return m_pLogic->ShowMiscellaneous(UnmanagedDevice(device));
