@@ -7,8 +7,10 @@ namespace BeldeFen.Das.DotNetApi
     {
         /// <summary>
         /// Builds the managed list from the native one. Wrappers of devices still attached are kept,
-        /// those of devices gone are dropped, new devices get a wrapper. With a vendor filter only
-        /// vendor ids mapped to true are listed; a null filter lists every device.
+        /// those of devices gone are dropped, new devices get a wrapper. Devices with the chip
+        /// maker's own vendor id are always listed; others only when their vendor id is a key of
+        /// vendorIds (the value says whether setup is supported, which is the caller's concern).
+        /// A null filter lists every device.
         /// </summary>
         unsafe private void CreateManagedDevices(Dictionary<int, bool> vendorIds)
         {
@@ -20,8 +22,8 @@ namespace BeldeFen.Das.DotNetApi
                 BritetorDevice device = this.devices.Find(d => d.UnmanagedDevice == pDevice);
                 if (device == null)
                     device = new BritetorDevice(pDevice);
-                bool allowed;
-                if (vendorIds == null || (vendorIds.TryGetValue(device.Identifier.VendorId, out allowed) && allowed))
+                int vendorId = device.Identifier.VendorId;
+                if (vendorIds == null || vendorId == BeldeFen.Das.DeviceConfiguration.Devices.Device.DefaultVendorId || vendorIds.ContainsKey(vendorId))
                     current.Add(device);
             }
             this.devices.Clear();
