@@ -30,35 +30,35 @@ namespace BeldeFen.Das.PluginSupport
 
             this.labelIntro.ForeColor = Color.FromArgb(29, 89, 142);
             this.labelIntro.Location = new Point(12, 12);
-            this.labelIntro.Size = new Size(336, 48);
+            this.labelIntro.Size = new Size(336, 64);
             this.labelIntro.Text = "Before following the Evaluation Workflow:\n" +
                 "• check the installed drivers and that the evaluation card is detected\n" +
                 "• get the latest software and documentation";
 
-            this.buttonDrivers.Location = new Point(12, 68);
+            this.buttonDrivers.Location = new Point(12, 84);
             this.buttonDrivers.Size = new Size(336, 26);
             this.buttonDrivers.Text = "Open drivers folder";
             this.buttonDrivers.Click += delegate { this.plugin.DisplayDriversFolder(); };
 
-            this.buttonDeviceManager.Location = new Point(12, 100);
+            this.buttonDeviceManager.Location = new Point(12, 116);
             this.buttonDeviceManager.Size = new Size(336, 26);
             this.buttonDeviceManager.Text = "Open Device Manager";
             this.buttonDeviceManager.Click += delegate { this.plugin.DisplayDeviceManager(); };
 
-            this.buttonUpdates.Location = new Point(12, 132);
+            this.buttonUpdates.Location = new Point(12, 148);
             this.buttonUpdates.Size = new Size(336, 26);
             this.buttonUpdates.Text = "Check for updates";
             this.buttonUpdates.Click += delegate { this.plugin.ConfigureUpdates(EventArgs.Empty); };
 
             this.buttonClose.DialogResult = DialogResult.OK;
-            this.buttonClose.Location = new Point(273, 170);
+            this.buttonClose.Location = new Point(273, 186);
             this.buttonClose.Size = new Size(75, 23);
             this.buttonClose.Text = "Close";
 
             this.AcceptButton = this.buttonClose;
             this.BackColor = Color.FromArgb(235, 242, 252);
             this.CancelButton = this.buttonClose;
-            this.ClientSize = new Size(360, 205);
+            this.ClientSize = new Size(360, 221);
             this.Controls.Add(this.labelIntro);
             this.Controls.Add(this.buttonDrivers);
             this.Controls.Add(this.buttonDeviceManager);
