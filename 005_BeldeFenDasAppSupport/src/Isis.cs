@@ -81,8 +81,12 @@ namespace BeldeFen.Das.AppSupport
             plugin.StatusProgressBar = toolStripProgressBar;
             plugin.Settings = ApplicationSettings.Load(plugin.ExecutableName);
             plugin.TitleChanged += new EventHandler(plugin_TitleChanged);
-            plugin.EnableUpdateSupport(true);
-            plugin.UpdateCheckRequest += CheckForUpdates;
+            // Update checks are offered as the updater's EnableUpdateSupport setting says.
+            bool updateSupport = BeldeFen.Das.Updater.Properties.Settings.Default.EnableUpdateSupport;
+            plugin.EnableUpdateSupport(updateSupport);
+            checkForUpdatesToolStripMenuItem.Enabled = updateSupport;
+            if (updateSupport)
+                plugin.UpdateCheckRequest += CheckForUpdates;
 
             // Docked last, so the plug-in fills the space the menu and status bar leave.
             SuspendLayout();
