@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Threading;
 using System.IO;
 using System.Reflection;
-using BeldeFen.Das.Gateway.Core.Branding;
 
 namespace BeldeFen.Das.Gateway
 {
@@ -67,7 +66,7 @@ namespace BeldeFen.Das.Gateway
         /// <summary>
         /// Set by PerformDiskManagement. PerformFormat reads it, so that method must run first.
         /// </summary>
-        BeldeFen.Das.Gateway.Core.Branding.BrandingDevice deviceBranding = null;
+        BrandingDevice deviceBranding = null;
         System.IO.StreamWriter logFile = null;
         bool errorDetected = false;
         string errorMessage;
