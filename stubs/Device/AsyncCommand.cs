@@ -72,8 +72,7 @@ namespace BeldeFen.Das.DeviceManagement
                     for (int i = 1; i < 10; i++) { Thread.Sleep(StepMilliseconds); Current->progress = i * 10; }
                     lock (Device.Sync)
                     {
-                        if (d.Path != null) d.Refresh();
-                        rc = work(d);
+                        rc = d.Path == null || d.Refresh() ? work(d) : Status.NoDevice;
                     }
                 }
                 catch (IOException e) { Logger.Write("{0}: {1}", d.Path, e.Message); rc = Status.NoDevice; }

@@ -89,8 +89,8 @@ namespace BeldeFen.Das.DeviceManagement.Access
                     Device d = All.Find(x => x.Path == f);
                     bool isNew = d == null;
                     if (isNew) d = new Device(f, 0);
-                    try { d.Refresh(); if (d.UpdateVcdDrive()) d.Flash.Save(f); }
-                    catch (IOException) { continue; }
+                    if (!d.Refresh()) continue;
+                    if (d.UpdateVcdDrive()) d.Save();
                     if (isNew || !d.Present) d.ReadWorkingFromFlash();
                     d.Present = true;
                     found.Add((IntPtr)d.Native);
@@ -99,11 +99,13 @@ namespace BeldeFen.Das.DeviceManagement.Access
             }
         }
 
-        /// <summary>Re-reads the device file; the offline device keeps its in-memory flash.</summary>
-        public void Refresh()
+        /// <summary>Re-reads the device file; the offline device keeps its in-memory flash. False (and the
+        /// device unplugged) when the file is gone.</summary>
+        public bool Refresh()
         {
             if (Path != null)
-                Flash = KeyFile.Load(Path);
+                try { Flash = KeyFile.Load(Path); }
+                catch (IOException e) { Logger.Write("{0}: {1}", Path, e.Message); Present = false; return false; }
             int chip = ChipId;
             Native->dwChipType = (BritetorDeviceManager.eChipId)(chip << 8);
             Native->ids.ChipId = chip;
@@ -112,12 +114,13 @@ namespace BeldeFen.Das.DeviceManagement.Access
             Native->ids.ProductId = Flash.Int("ProductId", chip);
             Native->ids.ChipRevision = Flash.Int("Revision", 1);
             Native->detectedFlash.deviceModel = (uint)Flash.Int("FlashModel", 0);
+            return true;
         }
 
         /// <summary>Writes the flash back to the device file.</summary>
         public void Save()
         {
-            if (Path == null) return;
+            if (Path == null || !File.Exists(Path)) return;
             UpdateVcdDrive();
             Flash.Save(Path);
         }
@@ -243,8 +246,8 @@ namespace BeldeFen.Das.DeviceManagement.Access
                 lock (Sync)
                 {
                     Rebooting = false;
-                    try { Refresh(); if (Path != null && File.Exists(Path)) { Flash.Save(Path + ".tmp"); File.Delete(Path); File.Move(Path + ".tmp", Path); } }
-                    catch (IOException) { }
+                    try { if (Refresh()) { Flash.Save(Path + ".tmp"); File.Delete(Path); File.Move(Path + ".tmp", Path); } }
+                    catch (IOException e) { Logger.Write("{0}: {1}", Path, e.Message); }
                 }
             });
         }

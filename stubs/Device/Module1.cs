@@ -52,7 +52,7 @@ public static unsafe partial class Module1
         Device d = D(p);
         lock (Device.Sync)
         {
-            if (d.Path != null) d.Refresh();
+            if (d.Path != null && !d.Refresh()) return;
             d.Flash["FirmwareBank"] = a ? "A" : "B";
             d.Save();
             if (d.Path != null) d.Reboot();
@@ -73,7 +73,7 @@ public static unsafe partial class Module1
             return Status.InvalidParameter;
         lock (Device.Sync)
         {
-            if (d.Path != null) d.Refresh();
+            if (d.Path != null && !d.Refresh()) return Status.NoDevice;
             d.Flash["SataPhyTest"] = string.Format("{0},{1},{2}", port, speedLimit, pattern);
             d.Save();
         }
@@ -85,17 +85,17 @@ public static unsafe partial class Module1
 
     public static int AttachedFlashDevice_SetDeviceId(DetectedFlashType* f, uint model)
     {
-        f->deviceModel = model;
         foreach (Device d in Device.All)
             if (&d.Native->detectedFlash == f)
-                lock (Device.Sync) { d.Flash["FlashModel"] = "0x" + model.ToString("X8"); d.Save(); }
+                lock (Device.Sync) { if (d.Path != null && !d.Refresh()) return Status.NoDevice; d.Flash["FlashModel"] = "0x" + model.ToString("X8"); d.Save(); }
+        f->deviceModel = model;
         return Status.OK;
     }
 
     public static int ConfigurationFlash_CopyDeviceToWorking(NativeDevice* p)
     {
         Device d = D(p);
-        lock (Device.Sync) { if (d.Path != null && d.Present) d.Refresh(); d.Native->working = d.DeviceConfig(); }
+        lock (Device.Sync) { if (d.Path != null && !d.Refresh()) return Status.NoDevice; d.Native->working = d.DeviceConfig(); }
         return Status.OK;
     }
 
@@ -160,8 +160,14 @@ public static unsafe partial class Module1
         bool change = old.Raid.RaidMode != d.Native->working.Raid.RaidMode || old.Cipher.CipherMode != d.Native->working.Cipher.CipherMode;
         d.WriteConfigToFlash();
         if (change && (flags & 4) != 0) return Status.ReconfigurationRequired;
-        if (change && d.Flash.ContainsKey("Passwords") && d.Native->working.Cipher.CipherMode != old.Cipher.CipherMode)
-            d.Flash.Remove("Passwords");   // a new key: the old passwords no longer open the disk
+        if (change)
+        {
+            // Reconfigured disks start blank (partitions as the diskpart stand-in keeps them: Disk* keys).
+            foreach (string k in new System.Collections.Generic.List<string>(d.Flash.Keys))
+                if (k.StartsWith("Disk") && k != "DiskSerial" && k != "DiskSize") d.Flash.Remove(k);
+            if (d.Native->working.Cipher.CipherMode != old.Cipher.CipherMode)
+                d.Flash.Remove("Passwords");   // a new key: the old passwords no longer open the disk
+        }
         return Status.OK;
     }
 
