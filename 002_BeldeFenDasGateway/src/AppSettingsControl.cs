@@ -249,12 +249,12 @@ namespace BeldeFen.Das.Gateway
 		}
 
 		/// <summary>
-		/// Expects the Run key to exist and be writable. Removing requires the value to be present,
-		/// since DeleteValue throws otherwise.
+		/// Opens the Run key, creating it where the registry has none yet (as Mono's starts).
+		/// Removing requires the value to be present, since DeleteValue throws otherwise.
 		/// </summary>
 		private void SetRunAtStartup(bool set)
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(runAppKey, true);
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(runAppKey);
 
             if (set)
             {

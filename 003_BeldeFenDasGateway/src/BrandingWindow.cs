@@ -419,7 +419,7 @@ namespace BeldeFen.Das.Gateway
 
         // Colours
 
-        string backgroundColorId = string.Empty;
+        string backgroundColorId = "background";
         /// <summary>
         /// Colour used for the background of the form
         /// </summary>
@@ -438,7 +438,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(BackgroundColorId); }
         }
 
-        string disabledForeColorId = string.Empty;
+        string disabledForeColorId = "disabledFore";
         /// <summary>
         /// Colour used for the foreground colour on buttons when they are disabled
         /// </summary>
@@ -453,7 +453,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(DisabledForeColorId); }
         }
 
-        string disabledBackColorId = string.Empty;
+        string disabledBackColorId = "disabledBack";
         /// <summary>
         /// Colour used for the background colour on buttons when they are disabled
         /// </summary>
@@ -469,7 +469,7 @@ namespace BeldeFen.Das.Gateway
         }
 
 
-        string foregroundColorId = string.Empty;
+        string foregroundColorId = "foreground";
         /// <summary>
         /// Colour used for the foreground colour on buttons
         /// </summary>
@@ -484,7 +484,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(ForegroundColorId); }
         }
 
-        string selectedForegroundColorId = string.Empty;
+        string selectedForegroundColorId = "selectedForeground";
         public string SelectedForegroundColorId
         {
             get { return selectedForegroundColorId; }
@@ -496,7 +496,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(SelectedForegroundColorId); }
         }
 
-        string selectedBackgroundColorId = string.Empty;
+        string selectedBackgroundColorId = "selectedBackground";
         /// <summary>
         /// Colour of the background when an item is selected
         /// </summary>
@@ -511,7 +511,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(SelectedBackgroundColorId); }
         }
 
-        string borderColorId = string.Empty;
+        string borderColorId = "border";
         /// <summary>
         /// Colour of the border around option buttons
         /// </summary>
@@ -526,7 +526,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(BorderColorId); }
         }
 
-        string selectedBorderColorId = string.Empty;
+        string selectedBorderColorId = "selectedBorder";
         /// <summary>
         /// Colour of the border around option buttons
         /// </summary>
@@ -541,7 +541,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(SelectedBorderColorId); }
         }
 
-        string headerLineColorId = string.Empty;
+        string headerLineColorId = "headerLine";
         /// <summary>
         /// Colour of the divider between the header and the main page
         /// </summary>
@@ -556,7 +556,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(HeaderLineColorId); }
         }
 
-        string largeImageBorderColorId = string.Empty;
+        string largeImageBorderColorId = "largeImageBorder";
         /// <summary>
         /// Colour of the border around the large image, if ShowLargeImage is set
         /// </summary>
@@ -571,7 +571,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(LargeImageBorderColorId); }
         }
 
-        string largeImageBackgroundColorId = string.Empty;
+        string largeImageBackgroundColorId = "largeImageBackground";
         /// <summary>
         /// Colour of the background behind the large image, if ShowLargeImage is set
         /// </summary>
@@ -586,7 +586,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(LargeImageBackgroundColorId); }
         }
 
-        string mainPanelColorId = string.Empty;
+        string mainPanelColorId = "mainPanel";
         /// <summary>
         /// Colour of the background behind the body of the screen (behind the buttons and messages)
         /// </summary>
@@ -601,7 +601,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(MainPanelColorId); }
         }
 
-        string optionBackgroundColorId = string.Empty;
+        string optionBackgroundColorId = "optionBackground";
         /// <summary>
         /// Colour of the background behind the option buttons
         /// </summary>
@@ -616,7 +616,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(OptionBackgroundColorId); }
         }
 
-        string headerColorId = string.Empty;
+        string headerColorId = "header";
         /// <summary>
         /// Colour of the background behind the header
         /// </summary>
@@ -631,7 +631,7 @@ namespace BeldeFen.Das.Gateway
             get { return Branding.Settings.Resources.ColorResource(HeaderColorId); }
         }
 
-        string marginColorId = string.Empty;
+        string marginColorId = "margin";
         /// <summary>
         /// Colour of the margins around the window
         /// </summary>
@@ -860,7 +860,7 @@ namespace BeldeFen.Das.Gateway
             set { lineUnderWidth = value; }
         }
 
-        string headerLineUnderColorId = string.Empty;
+        string headerLineUnderColorId = "headerLineUnder";
         public string HeaderLineUnderColorId
         {
             get { return headerLineUnderColorId; }
@@ -1202,6 +1202,23 @@ namespace BeldeFen.Das.Gateway
 
         public BrandingResources()
         {
+            // Colours present before any XML is applied, under the default colour ids
+            colorValues.Add("background", "FFF0F0F0");
+            colorValues.Add("disabledFore", "FF6D6D6D");
+            colorValues.Add("disabledBack", "FFF0F0F0");
+            colorValues.Add("foreground", "FF000000");
+            colorValues.Add("selectedForeground", "FFFFFFFF");
+            colorValues.Add("selectedBackground", "FF3399FF");
+            colorValues.Add("border", "FFA0A0A0");
+            colorValues.Add("selectedBorder", "FF3399FF");
+            colorValues.Add("headerLine", "FFA0A0A0");
+            colorValues.Add("headerLineUnder", "FFA0A0A0");
+            colorValues.Add("largeImageBorder", "FFA0A0A0");
+            colorValues.Add("largeImageBackground", "FFFFFFFF");
+            colorValues.Add("mainPanel", "FFFFFFFF");
+            colorValues.Add("optionBackground", "FFF0F0F0");
+            colorValues.Add("header", "FFFFFFFF");
+            colorValues.Add("margin", "FFF0F0F0");
             // Fonts present before any XML is applied
             fontDetails.Add("default", new FontDetails("Microsoft Sans Serif", 8.25F, false, false));
             fontDetails.Add("mainHeader", new FontDetails("Microsoft Sans Serif", 12F, true, false));
