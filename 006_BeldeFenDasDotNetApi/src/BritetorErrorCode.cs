@@ -3,7 +3,8 @@ namespace BeldeFen.Das.DotNetApi
     /// <summary>
     /// Result of a device call. Success is 0, errors are above 0, warnings below 0 (the call did
     /// its work), and InProgress (259) is the exit code of an asynchronous command still running.
-    /// Several names share a value because callers spell them differently.
+    /// Several names share a value because callers spell them differently. The values 1 to 7, 470
+    /// and 471 are the ones the Gateway's error texts are keyed by.
     /// </summary>
     public enum BritetorErrorCode
     {
@@ -14,15 +15,18 @@ namespace BeldeFen.Das.DotNetApi
         BritetorStatusSuccess = OK,
         Failed = 1,
         Failure = Failed,
-        BritetorErrorUnknown = 2,
-        InvalidParameter = 3,
-        DeauthenticateFailed = 4,
-        TooManyRequests = 5,
-        NoPortActivity = 6,
-        BritetorDevTooManyThreads = 7,
-        AuthenticationFailed = 8,
-        NoDevice = 9,
-        FileError = 10,
+        TooManyRequests = 4,
+        BritetorDevTooManyThreads = TooManyRequests,
+        InvalidParameter = 5,
+        FileError = 6,
+        NoValidFirmware = 7,
+        DeauthenticateFailed = 8,
+        BritetorErrorUnknown = 9,
+        NoDevice = 10,
+        NoPortActivity = 11,
+        PasswordNotFound = 470,
+        AuthenticationFailed = PasswordNotFound,
+        TooManyPasswords = 471,
         InProgress = 259,
         OperationInProgress = InProgress,
         Warn_RequestedReconfigurationRequired = -1

@@ -3,6 +3,34 @@ namespace BeldeFen.Das.DotNetApi
     public partial class ConfigData
     {
         //*****************************************************************************
+        // DataEdited
+        //
+        // Clearing the flag clears it on every settings block too, so their next edit
+        // raises DataEditedChanged again
+        //*****************************************************************************
+        public new bool DataEdited
+        {
+            get
+            {
+                return base.DataEdited;
+            }
+            set
+            {
+                if (!value)
+                {
+                    this.UsbDescriptors.DataEdited = false;
+                    this.MiscellaneousSettings.DataEdited = false;
+                    this.PowerManagementSettings.DataEdited = false;
+                    this.RaidSettings.DataEdited = false;
+                    this.PasswordSettings.DataEdited = false;
+                    this.EncryptionSettings.DataEdited = false;
+                    this.FlashSettings.DataEdited = false;
+                }
+                base.DataEdited = value;
+            }
+        }
+
+        //*****************************************************************************
         // LoadFile
         //
         // Configuration file (.pcf) into the working configuration sector. The blocks point at

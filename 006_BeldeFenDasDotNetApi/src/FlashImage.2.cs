@@ -3,6 +3,30 @@ namespace BeldeFen.Das.DotNetApi
     public partial class FlashImage
     {
         //*****************************************************************************
+        // DataEdited
+        //
+        // Clearing the flag clears it on the three parts too, so their next edit raises
+        // DataEditedChanged again
+        //*****************************************************************************
+        public new bool DataEdited
+        {
+            get
+            {
+                return base.DataEdited;
+            }
+            set
+            {
+                if (!value)
+                {
+                    this.Firmware.DataEdited = false;
+                    this.ConfigSector.DataEdited = false;
+                    this.AppROMPatch.DataEdited = false;
+                }
+                base.DataEdited = value;
+            }
+        }
+
+        //*****************************************************************************
         // LoadFile
         //
         // Whole image file (.pfi): firmware, configuration sector and any ROM patch

@@ -50,9 +50,9 @@ namespace BeldeFen.Das.Common
     /// <summary>Return codes of the native calls (the values of BeldeFen.Das.DotNetApi.BritetorErrorCode).</summary>
     public static class Status
     {
-        public const int OK = 0, Failed = 1, Unknown = 2, InvalidParameter = 3, DeauthenticateFailed = 4,
-            TooManyRequests = 5, NoPortActivity = 6, TooManyThreads = 7, NotAuthenticated = 8, NoDevice = 9,
-            FileError = 10, InProgress = 259, ReconfigurationRequired = -1;
+        public const int OK = 0, Failed = 1, TooManyRequests = 4, TooManyThreads = 4, InvalidParameter = 5,
+            FileError = 6, NoValidFirmware = 7, DeauthenticateFailed = 8, NoDevice = 10, NoPortActivity = 11,
+            PasswordNotFound = 470, TooManyPasswords = 471, InProgress = 259, ReconfigurationRequired = -1;
     }
 }
 

@@ -13,7 +13,7 @@ public static unsafe partial class Module1
     static BritetorDeviceManager* manager;
     static readonly List<IntPtr> found = new List<IntPtr>();
     static readonly Dictionary<BritetorDeviceManager.eChipId, IntPtr> offline = new Dictionary<BritetorDeviceManager.eChipId, IntPtr>();
-    static bool supportCombi, physicalDevices = true, virtualCds = true;
+    static bool supportCombi;
     static bool[] disabledAccess = new bool[3];
 
     public static BritetorDeviceManager* DeviceManager_Get()
@@ -36,7 +36,7 @@ public static unsafe partial class Module1
         return AsyncCommands.RunNow(rescan ? 3 : 1, delegate
         {
             List<IntPtr> list = new List<IntPtr>();
-            int rc = physicalDevices && !disabledAccess[1] ? Device.Scan(list) : Status.NoPortActivity;
+            int rc = disabledAccess[0] && disabledAccess[1] ? Status.NoPortActivity : Device.Scan(list);
             if (rc == Status.OK || rc == Status.NoPortActivity)
             {
                 found.Clear();
@@ -64,5 +64,15 @@ public static unsafe partial class Module1
     public static void DeviceManager_SupportCombi(BritetorDeviceManager* m, bool v) { supportCombi = v; }
     public static void DeviceManager_DisableAccess(BritetorDeviceManager* m, bool udi, bool scsi, bool remote) { disabledAccess = new[] { udi, scsi, remote }; }
     public static void DeviceManager_AllowAllScsiVids(BritetorDeviceManager* m) { }
-    public static void DeviceManager_ScanFor(BritetorDeviceManager* m, bool physical, bool vcds) { physicalDevices = physical; virtualCds = vcds; }
+    /// <summary>A one-off scan: physical devices refresh the device list, virtual CDs their drive letters.</summary>
+    public static void DeviceManager_ScanFor(BritetorDeviceManager* m, bool physical, bool vcds)
+    {
+        List<IntPtr> list = new List<IntPtr>();
+        int rc = physical || vcds ? Device.Scan(list) : Status.OK;
+        if (physical && (rc == Status.OK || rc == Status.NoPortActivity))
+        {
+            found.Clear();
+            found.AddRange(list);
+        }
+    }
 }

@@ -46,17 +46,15 @@ public static unsafe partial class Module1
 
     public static bool BritetorDevice_RunningDualFirmwareA(NativeDevice* p) { return D(p).Flash.Get("FirmwareBank", "A") == "A"; }
 
-    /// <summary>Selects the firmware bank the device boots from; the device restarts into it.</summary>
+    /// <summary>Starts switching the firmware bank the device boots from; the device restarts into it.</summary>
     public static void BritetorDevice_RunningDualFirmwareA(NativeDevice* p, bool a)
     {
-        Device d = D(p);
-        lock (Device.Sync)
+        AsyncCommands.Start(20, D(p), d =>
         {
-            if (d.Path != null && !d.Refresh()) return;
+            if (!d.Attributes.HasFlag(ChipAttributes.DualFirmware)) return Status.InvalidParameter;
             d.Flash["FirmwareBank"] = a ? "A" : "B";
-            d.Save();
-            if (d.Path != null) d.Reboot();
-        }
+            return Finish(d, (uint)WriteFlags.WriteAndReset, Status.OK);
+        });
     }
 
     public static int BritetorDevice_Firmware_ChipIdIsValid(NativeDevice* p)
@@ -147,7 +145,7 @@ public static unsafe partial class Module1
     static int WriteFirmware(Device d, uint flags)
     {
         if (BritetorDevice_Firmware_ChipIdIsValid(d.Native) != Status.OK || !d.Work.ContainsKey("FirmwareVersion"))
-            return Status.InvalidParameter;
+            return Status.NoValidFirmware;
         d.WriteFirmwareToFlash();
         return Finish(d, flags, Status.OK);
     }
@@ -303,7 +301,7 @@ public static unsafe partial class Module1
         {
             Device d = AuthDevice(p);
             if (d == null) return Status.InvalidParameter;
-            if (!Passwords(d).Contains(Hash(pw))) return Status.NotAuthenticated;
+            if (!Passwords(d).Contains(Hash(pw))) return Status.PasswordNotFound;
             d.Password = pw;
             return Status.OK;
         }
@@ -343,11 +341,12 @@ public static unsafe partial class Module1
             if (d == null) return Status.InvalidParameter;
             System.Collections.Generic.List<string> list = Passwords(d);
             int i = list.IndexOf(Hash(existing));
-            if (i < 0) return Status.NotAuthenticated;
+            if (i < 0) return Status.PasswordNotFound;
             if (op != 2 && string.IsNullOrEmpty(newPw)) return Status.InvalidParameter;
             if (op == 0)
             {
-                if (list.Count >= Authentication_MaxPasswords(p) || list.Contains(Hash(newPw))) return Status.Failed;
+                if (list.Count >= Authentication_MaxPasswords(p)) return Status.TooManyPasswords;
+                if (list.Contains(Hash(newPw))) return Status.InvalidParameter;
                 list.Add(Hash(newPw));
             }
             else if (op == 1) list[i] = Hash(newPw);
@@ -360,12 +359,18 @@ public static unsafe partial class Module1
     // ---- virtual CD
     public static VirtualCD* ari(NativeDevice* p) { return &p->vcd; }
 
+    /// <summary>Looks among the devices already seen, then reads the device files again.</summary>
     public static VirtualCD* VirtualCd_Find(string driveLetter)
     {
         string letter = (driveLetter ?? "").TrimEnd('\\', '/').ToUpperInvariant();
-        foreach (Device d in Device.All)
-            if (d.Present && d.Flash.Get("VcdDrive", "").ToUpperInvariant() == letter && letter.Length > 0)
-                return &d.Native->vcd;
+        for (int pass = 0; pass < 2 && letter.Length > 0; pass++)
+        {
+            lock (Device.Sync)
+                foreach (Device d in Device.All)
+                    if (d.Present && d.Flash.Get("VcdDrive", "").ToUpperInvariant() == letter)
+                        return &d.Native->vcd;
+            Device.Scan(new System.Collections.Generic.List<IntPtr>());
+        }
         return null;
     }
 
