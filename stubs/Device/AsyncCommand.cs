@@ -83,7 +83,5 @@ namespace BeldeFen.Das.DeviceManagement
             t.Start();
             return Status.OK;
         }
-
-        public static void SetProgress(int percent) { if (Current != null) Current->progress = percent; }
     }
 }

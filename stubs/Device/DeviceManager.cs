@@ -26,6 +26,7 @@ public static unsafe partial class Module1
         return manager;
     }
 
+    /// <summary>The native manager is shared by every managed one in the process and lives as long as it.</summary>
     public static void DeviceManager_Destroy() { }
 
     /// <summary>Lists the device files. While another command runs the layer is busy (TooManyRequests); with no
@@ -63,6 +64,7 @@ public static unsafe partial class Module1
     public static bool DeviceManager_SupportCombi(BritetorDeviceManager* m) { return supportCombi; }
     public static void DeviceManager_SupportCombi(BritetorDeviceManager* m, bool v) { supportCombi = v; }
     public static void DeviceManager_DisableAccess(BritetorDeviceManager* m, bool udi, bool scsi, bool remote) { disabledAccess = new[] { udi, scsi, remote }; }
+    /// <summary>The simulated devices are not filtered by SCSI vendor id, so every one is already allowed.</summary>
     public static void DeviceManager_AllowAllScsiVids(BritetorDeviceManager* m) { }
     /// <summary>A one-off scan: physical devices refresh the device list, virtual CDs their drive letters.</summary>
     public static void DeviceManager_ScanFor(BritetorDeviceManager* m, bool physical, bool vcds)

@@ -376,6 +376,7 @@ public static unsafe partial class Module1
 
     public static string VirtualCd_DriveLetter(VirtualCD* v) { return v == null ? "" : Device.Get(v->devNum).Flash.Get("VcdDrive", ""); }
     public static bool VirtualCd_IsAvailable(VirtualCD* v) { return v != null && VirtualCd_DriveLetter(v).Length > 0 && Device.Get(v->devNum).Present; }
+    /// <summary>A virtual CD holds no handle of its own: it is part of its device.</summary>
     public static void VirtualCd_Release(VirtualCD* v) { }
 
     public static int VirtualCd_UpdateAsync(VirtualCD* v, string isoFile)
