@@ -63,12 +63,12 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.textBoxFile.Location = new System.Drawing.Point(56, 63);
             this.textBoxFile.Name = "textBoxFile";
             this.textBoxFile.ReadOnly = true;
-            this.textBoxFile.Size = new System.Drawing.Size(280, 20);
+            this.textBoxFile.Size = new System.Drawing.Size(230, 20);
             this.textBoxFile.TabIndex = 2;
             // 
             // buttonBrowse
             // 
-            this.buttonBrowse.Location = new System.Drawing.Point(342, 61);
+            this.buttonBrowse.Location = new System.Drawing.Point(292, 61);
             this.buttonBrowse.Name = "buttonBrowse";
             this.buttonBrowse.Size = new System.Drawing.Size(75, 23);
             this.buttonBrowse.TabIndex = 3;
@@ -99,7 +99,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.labelInstruction.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelInstruction.Location = new System.Drawing.Point(16, 156);
             this.labelInstruction.Name = "labelInstruction";
-            this.labelInstruction.Size = new System.Drawing.Size(400, 36);
+            this.labelInstruction.Size = new System.Drawing.Size(350, 36);
             this.labelInstruction.TabIndex = 6;
             this.labelInstruction.Text = "A copy of the file is kept with the product, so later changes to the original do not affect production";
             // 

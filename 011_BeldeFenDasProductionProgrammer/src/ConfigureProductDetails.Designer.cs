@@ -67,15 +67,15 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.comboBoxProducts.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxProducts.Location = new System.Drawing.Point(104, 60);
             this.comboBoxProducts.Name = "comboBoxProducts";
-            this.comboBoxProducts.Size = new System.Drawing.Size(180, 21);
+            this.comboBoxProducts.Size = new System.Drawing.Size(150, 21);
             this.comboBoxProducts.TabIndex = 2;
             this.comboBoxProducts.SelectedIndexChanged += new System.EventHandler(this.comboBoxProducts_SelectedIndexChanged);
             // 
             // buttonNew
             // 
-            this.buttonNew.Location = new System.Drawing.Point(290, 59);
+            this.buttonNew.Location = new System.Drawing.Point(260, 59);
             this.buttonNew.Name = "buttonNew";
-            this.buttonNew.Size = new System.Drawing.Size(60, 23);
+            this.buttonNew.Size = new System.Drawing.Size(55, 23);
             this.buttonNew.TabIndex = 3;
             this.buttonNew.Text = "New";
             this.buttonNew.UseVisualStyleBackColor = true;
@@ -83,9 +83,9 @@ namespace BeldeFen.Das.ProductionProgrammer
             // 
             // buttonDelete
             // 
-            this.buttonDelete.Location = new System.Drawing.Point(356, 59);
+            this.buttonDelete.Location = new System.Drawing.Point(319, 59);
             this.buttonDelete.Name = "buttonDelete";
-            this.buttonDelete.Size = new System.Drawing.Size(60, 23);
+            this.buttonDelete.Size = new System.Drawing.Size(55, 23);
             this.buttonDelete.TabIndex = 4;
             this.buttonDelete.Text = "Remove";
             this.buttonDelete.UseVisualStyleBackColor = true;
@@ -105,7 +105,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.textBoxName.Location = new System.Drawing.Point(104, 98);
             this.textBoxName.MaxLength = 64;
             this.textBoxName.Name = "textBoxName";
-            this.textBoxName.Size = new System.Drawing.Size(312, 20);
+            this.textBoxName.Size = new System.Drawing.Size(270, 20);
             this.textBoxName.TabIndex = 6;
             this.textBoxName.TextChanged += new System.EventHandler(this.textBoxName_TextChanged);
             // 
@@ -123,7 +123,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.comboBoxDevice.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxDevice.Location = new System.Drawing.Point(104, 136);
             this.comboBoxDevice.Name = "comboBoxDevice";
-            this.comboBoxDevice.Size = new System.Drawing.Size(180, 21);
+            this.comboBoxDevice.Size = new System.Drawing.Size(150, 21);
             this.comboBoxDevice.TabIndex = 8;
             this.comboBoxDevice.SelectedIndexChanged += new System.EventHandler(this.comboBoxDevice_SelectedIndexChanged);
             // 
@@ -133,7 +133,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.labelDeviceDetails.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelDeviceDetails.Location = new System.Drawing.Point(104, 162);
             this.labelDeviceDetails.Name = "labelDeviceDetails";
-            this.labelDeviceDetails.Size = new System.Drawing.Size(312, 20);
+            this.labelDeviceDetails.Size = new System.Drawing.Size(270, 20);
             this.labelDeviceDetails.TabIndex = 9;
             // 
             // checkBoxAppRom

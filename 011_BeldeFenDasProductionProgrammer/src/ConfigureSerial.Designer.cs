@@ -61,7 +61,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.textBoxSerial.Location = new System.Drawing.Point(124, 63);
             this.textBoxSerial.MaxLength = 64;
             this.textBoxSerial.Name = "textBoxSerial";
-            this.textBoxSerial.Size = new System.Drawing.Size(292, 20);
+            this.textBoxSerial.Size = new System.Drawing.Size(250, 20);
             this.textBoxSerial.TabIndex = 2;
             this.textBoxSerial.TextChanged += new System.EventHandler(this.textBoxSerial_TextChanged);
             // 
@@ -70,7 +70,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.labelInstruction.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelInstruction.Location = new System.Drawing.Point(16, 100);
             this.labelInstruction.Name = "labelInstruction";
-            this.labelInstruction.Size = new System.Drawing.Size(400, 48);
+            this.labelInstruction.Size = new System.Drawing.Size(350, 48);
             this.labelInstruction.TabIndex = 3;
             this.labelInstruction.Text = "Hexadecimal digits; numbers shorter than 16 digits are padded with leading zeros. The last 12 digits count up by one for each device programmed.";
             // 
