@@ -57,7 +57,11 @@ namespace BeldeFen.Das.AppSupport
                 return;
 
             WriteUpdateHistory(newerFile, guid, fileLists);
-            new InstallUpdateProgress(newerFile).ShowDialog(this);
+            InstallUpdateProgress progress = new InstallUpdateProgress(newerFile);
+            progress.ShowDialog(this);
+            // Install has started the installer, which needs this program closed.
+            if (progress.InstallingUpdate)
+                Application.Exit();
         }
 
         /// <summary>

@@ -142,6 +142,15 @@ namespace BeldeFen.Das.Updater
 
         private delegate void ProgressChangedHandler(DownloadEventArgs e);
 
+        /// <summary>
+        /// True when the user chose to install the download: the installer has been started and
+        /// the program should exit.
+        /// </summary>
+        public bool InstallingUpdate
+        {
+            get { return installingUpdate; }
+        }
+
         private void InstallUpdateProgress_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Cancels only while the download is still running, so closing after completion does
@@ -153,8 +162,9 @@ namespace BeldeFen.Das.Updater
 
             if (this.installingUpdate)
             {
-                // The downloaded file is kept here because the installer still uses it.
-                Application.Exit();
+                // The downloaded file is kept here because the installer still uses it. The caller
+                // exits the program once this dialog has closed (InstallingUpdate): under Mono,
+                // Application.Exit called while this dialog closes leaves the program hanging.
             }
             else
             {
