@@ -23,11 +23,6 @@ namespace BeldeFen.Das.Updater
 			get { return fileDescriptor; }
 		}
 
-		public FileDescriptor ReferenceDescriptor
-		{
-			get { return referenceDescriptor; }
-		}
-
 		public List<FileListFeed> References
 		{
 			get { return references; }
