@@ -541,6 +541,10 @@ namespace BeldeFen.Das.Gateway
 
 			if (outputChanged || reconfigurationAborted || encryptionInitialised)
 			{
+				// Rebuilt first, so that the page the handler below moves to (the format page) is
+				// not replaced by the first page again.
+				InitialiseOptions();
+
 				// Copying the delegate first keeps the null check and the call on the same handler
 				// list.
 				EventHandler	configChanged = ConfigurationChanged;
@@ -549,8 +553,6 @@ namespace BeldeFen.Das.Gateway
 				{
 					configChanged(this, new ReconfigureEventArgs(needsReconfiguring ? true : encryptionInitialised, reconfigurationAborted));
 				}
-
-				InitialiseOptions();
 			}
 		}
   		#endregion

@@ -175,7 +175,7 @@ namespace BeldeFen.Das.Gateway
 					serialNumber = "X";
 
 				// Prepare process start info
-				ProcessStartInfo psi = new ProcessStartInfo (Path.GetDirectoryName (Assembly.GetExecutingAssembly ().Location) + "\\DiskFormatter.exe");
+				ProcessStartInfo psi = new ProcessStartInfo (Path.Combine (Path.GetDirectoryName (Assembly.GetExecutingAssembly ().Location), "DiskFormatter.exe"));
 				psi.Arguments = string.Format (" {0} {1} {2} {3}", productId, serialNumber, specialFlags, diskSerialNumber);
 				psi.UseShellExecute = true;
 				psi.ErrorDialog = true;

@@ -337,13 +337,15 @@ namespace BeldeFen.Das.Gateway
 
         /// <summary>
         /// Folder holding the branding XML files, below the directory of the executing assembly. It
-        /// ends with a backslash because callers append file names directly.
+        /// ends with a separator because callers append file names directly.
         /// </summary>
         public static string SupportFileFolder
         {
             get
             {
-                return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\GatewaySupport\\";
+                // Joined with the platform's separator: images are opened by the native image
+                // loader, which does not translate backslashes outside Windows.
+                return Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "GatewaySupport") + Path.DirectorySeparatorChar;
             }
         }
 
