@@ -1,0 +1,43 @@
+// Stand-in for diskmgmt.msc, the Windows Disk Management console that Gateway (002) and the plug-in host (010) open.
+// A window listing the simulated disks as the diskpart stand-in numbers them (the N-th "*.dev" file, in ordinal
+// order, of the folder named by DAS_DEVICES that gives a DiskSize) with what diskpart recorded on them (Disk* keys).
+// Under Mono "diskmgmt.msc" is found on the PATH: the build writes bin/diskmgmt.msc, a script starting this program.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+
+namespace BeldeFen.Das.Stubs
+{
+    static class DiskManagement
+    {
+        [STAThread]
+        static void Main()
+        {
+            ListView list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
+            foreach (string column in new[] { "Disk", "Device", "Size", "Style", "Partitions", "File system", "Label", "Drive" })
+                list.Columns.Add(column, 90);
+            string folder = Environment.GetEnvironmentVariable("DAS_DEVICES");
+            string[] files = string.IsNullOrEmpty(folder) || !Directory.Exists(folder) ? new string[0] : Directory.GetFiles(folder, "*.dev");
+            Array.Sort(files, StringComparer.Ordinal);
+            for (int i = 0; i < files.Length; i++)
+            {
+                Dictionary<string, string> k = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                foreach (string line in File.ReadAllLines(files[i]))
+                    if (line.IndexOf('=') > 0 && !line.StartsWith("#"))
+                        k[line.Substring(0, line.IndexOf('=')).Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
+                if (!k.ContainsKey("DiskSize")) continue;
+                Func<string, string> get = key => k.ContainsKey(key) ? k[key] : "";
+                list.Items.Add(new ListViewItem(new[] {
+                    "Disk " + (i + 1), Path.GetFileNameWithoutExtension(files[i]) + " " + get("DiskSerial"),
+                    (long.Parse(k["DiskSize"], CultureInfo.InvariantCulture) / 1000000000.0).ToString("0.0", CultureInfo.InvariantCulture) + " GB",
+                    get("DiskStyle").Length > 0 ? get("DiskStyle") : "Unknown", get("DiskPartitions").Length > 0 ? get("DiskPartitions") : "Unallocated",
+                    get("DiskFileSystem"), get("DiskLabel"), get("DiskLetter") }));
+            }
+            Form form = new Form { Text = "Disk Management", Width = 760, Height = 300 };
+            form.Controls.Add(list);
+            Application.Run(form);
+        }
+    }
+}
