@@ -96,8 +96,8 @@ namespace BeldeFen.Das.FlashEditor
 
 		/// <summary>
 		/// Fills every text field below parent that holds a company detail (found by name:
-		/// textBoxManufacturer, textBoxVendorId, textBoxInquiryVendor) and returns how many were
-		/// filled.
+		/// textBoxManufacturer, textBoxVendorId, textBoxVendor or textBoxInquiryVendor) and returns how
+		/// many were filled.
 		/// </summary>
 		public int UpdateControlsWithDetails(Control parent)
 		{
@@ -109,7 +109,7 @@ namespace BeldeFen.Das.FlashEditor
 				{
 					string name = textBox.Name.ToLowerInvariant();
 					string value = null;
-					if (name.Contains("inquiryvendor"))
+					if (name.Contains("inquiryvendor") || name == "textboxvendor")
 						value = InquiryVendor;
 					else if (name.Contains("vendorid"))
 						value = VendorId.ToString("X4", CultureInfo.InvariantCulture);

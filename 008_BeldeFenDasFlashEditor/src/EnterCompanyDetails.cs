@@ -24,8 +24,8 @@ namespace BeldeFen.Das.FlashEditor
 			buttonOk = new Button();
 			buttonCancel = new Button();
 
-			AddRow("Company name (USB manufacturer):", textBoxCompanyName, 12, 32);
-			AddRow("USB vendor id (hexadecimal):", textBoxVendorId, 42, 4);
+			AddRow("Company name:", textBoxCompanyName, 12, 32);
+			AddRow("USB vendor id (hex):", textBoxVendorId, 42, 4);
 			AddRow("Inquiry vendor id:", textBoxInquiryVendor, 72, 8);
 			textBoxCompanyName.Name = "textBoxCompanyName";
 			textBoxVendorId.Name = "textBoxVendorId";
