@@ -51,7 +51,13 @@ namespace BeldeFen.Das.FlashEditor
 			BritetorErrorCode exitCode;
 			using (AsyncProgressDisplay display = new AsyncProgressDisplay(title))
 			{
-				Form owner = Form.ActiveForm;
+				// Without a focused window the program's main window owns the display.
+				Form owner = Form.ActiveForm ?? (Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null);
+				if (owner != null)
+				{
+					display.StartPosition = FormStartPosition.Manual;
+					display.Location = new Point(owner.Left + (owner.Width - display.Width) / 2, owner.Top + (owner.Height - display.Height) / 2);
+				}
 				display.Show(owner);
 				while ((exitCode = AsyncCommandStatus.ExitCode) == BritetorErrorCode.InProgress)
 				{
