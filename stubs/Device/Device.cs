@@ -133,7 +133,7 @@ namespace BeldeFen.Das.DeviceManagement.Access
             {
                 string letter = old;
                 for (char c = 'E'; letter.Length == 0 && c <= 'Z'; c++)
-                    if (!All.Exists(d => d != this && d.Flash.Get("VcdDrive", "") == c + ":")) letter = c + ":";
+                    if (!All.Exists(d => d != this && d.Present && d.Flash.Get("VcdDrive", "") == c + ":")) letter = c + ":";
                 Flash["VcdDrive"] = letter;
             }
             else

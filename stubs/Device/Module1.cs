@@ -359,18 +359,15 @@ public static unsafe partial class Module1
     // ---- virtual CD
     public static VirtualCD* ari(NativeDevice* p) { return &p->vcd; }
 
-    /// <summary>Looks among the devices already seen, then reads the device files again.</summary>
+    /// <summary>Reads the device files again, then looks for the device showing that drive letter.</summary>
     public static VirtualCD* VirtualCd_Find(string driveLetter)
     {
         string letter = (driveLetter ?? "").TrimEnd('\\', '/').ToUpperInvariant();
-        for (int pass = 0; pass < 2 && letter.Length > 0; pass++)
-        {
-            lock (Device.Sync)
-                foreach (Device d in Device.All)
-                    if (d.Present && d.Flash.Get("VcdDrive", "").ToUpperInvariant() == letter)
-                        return &d.Native->vcd;
-            Device.Scan(new System.Collections.Generic.List<IntPtr>());
-        }
+        Device.Scan(new System.Collections.Generic.List<IntPtr>());
+        lock (Device.Sync)
+            foreach (Device d in Device.All)
+                if (d.Present && letter.Length > 0 && d.Flash.Get("VcdDrive", "").ToUpperInvariant() == letter)
+                    return &d.Native->vcd;
         return null;
     }
 
