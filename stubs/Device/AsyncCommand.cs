@@ -76,7 +76,7 @@ namespace BeldeFen.Das.DeviceManagement
                     }
                 }
                 catch (IOException e) { Logger.Write("{0}: {1}", d.Path, e.Message); rc = Status.NoDevice; }
-                catch (UnauthorizedAccessException e) { Logger.Write("{0}: {1}", d.Path, e.Message); rc = Status.FileError; }
+                catch (Exception e) { Logger.Write("{0}: {1}", d.Path, e); rc = Status.Failed; }
                 End(rc);
             });
             t.IsBackground = true;

@@ -173,7 +173,7 @@ namespace BeldeFen.Das.DeviceManagement.Access
             c.Misc.EnableVirtualCd = a.HasFlag(ChipAttributes.VirtualCd);
             c.Misc.EnableSwitchUtilOnDisk = a.HasFlag(ChipAttributes.DiskConfiguration);
             c.Misc.UseLocalHddChipSn = !a.HasFlag(ChipAttributes.Raid);
-            c.Raid.RaidMode = a.HasFlag(ChipAttributes.Raid) ? RaidConfigBlock.eRaidMode.JBOD : RaidConfigBlock.eRaidMode.RAID0;
+            c.Raid.RaidMode = RaidConfigBlock.eRaidMode.RAID0;
             c.Raid.RebuildPriority = 0x80;
             c.Power.PcieSlotBusPowerEnable = a.HasFlag(ChipAttributes.BusPower);
             c.Usb.VendorId = (ushort)Native->ids.VendorId;
@@ -247,7 +247,7 @@ namespace BeldeFen.Das.DeviceManagement.Access
                 {
                     Rebooting = false;
                     try { if (Refresh()) { Flash.Save(Path + ".tmp"); File.Delete(Path); File.Move(Path + ".tmp", Path); } }
-                    catch (IOException e) { Logger.Write("{0}: {1}", Path, e.Message); }
+                    catch (Exception e) { Logger.Write("{0}: {1}", Path, e.Message); }
                 }
             });
         }
