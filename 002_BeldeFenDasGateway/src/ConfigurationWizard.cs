@@ -57,6 +57,8 @@ namespace BeldeFen.Das.Gateway
 			buttonBack.Text = Gateway.GatewayBranding.Setup.Wizard.WizardBack;
 			buttonNext.Text = Gateway.GatewayBranding.Setup.Wizard.WizardNext;
 			buttonCancel.Text = Gateway.GatewayBranding.Setup.Wizard.WizardCancel;
+			// Cancel is offered when the branding names it (an empty text means no Cancel button).
+			cancelSupported = buttonCancel.Text.Length > 0;
 			buttonCancel.ForeColor = Gateway.GatewayBranding.Appearance.ForegroundColour;
 			
 			// Without Cancel, Back and Next shift right by the Cancel–Next gap so that Next takes
