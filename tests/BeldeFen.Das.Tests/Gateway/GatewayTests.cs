@@ -185,7 +185,7 @@ namespace BeldeFen.Das.Tests.Gateway
         public void WizardApplyWritesTheConfigurationToTheDevice()
         {
             MainWindow();
-            BritetorDevice device = AddDevice("0x3102", "WIZ1");
+            BritetorDevice device = AddDevice("0x3101", "WIZ1");
             string file = Path.Combine(folder, "WIZ1.dev");
             bool autoPower = device.FlashDevice.FlashContent.ConfigSector.PowerManagementSettings.EnableAutoPower;
             string before = File.ReadAllText(file);

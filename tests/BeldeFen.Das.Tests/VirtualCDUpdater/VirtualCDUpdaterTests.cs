@@ -19,6 +19,8 @@ namespace BeldeFen.Das.Tests.VirtualCDUpdater
         {
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("DAS_DEVICES", folder);
+            // The device layer is process-wide: scanning the empty folder forgets earlier tests' devices.
+            new BeldeFen.Das.DotNetApi.BritetorDeviceManager().ScanForDevices();
             device = Path.Combine(folder, "a.dev");
             if (Directory.Exists(isoFolder))
                 foreach (string f in Directory.GetFiles(isoFolder)) File.Delete(f);
