@@ -22,6 +22,8 @@ namespace BeldeFen.Das.DeviceConfiguration.Devices
     public static class Device
     {
         public const int DefaultVendorId = 0x2C5B;
+        /// <summary>Flash chip a device file names no other (FlashModel): "SPI 8 Mbit" of bin/flashes.xml.</summary>
+        public const int DefaultFlashModel = 0x00010014;
         const ChipAttributes Common = ChipAttributes.BusPower | ChipAttributes.Autopower | ChipAttributes.Ipm |
             ChipAttributes.SmartHealth | ChipAttributes.SmartTemperature | ChipAttributes.DiskConfiguration |
             ChipAttributes.Uas | ChipAttributes.UniqueInterfaceSerial | ChipAttributes.SataPhyTest |

@@ -113,7 +113,7 @@ namespace BeldeFen.Das.DeviceManagement.Access
             Native->ids.VendorId = Flash.Int("VendorId", ChipCatalogue.DefaultVendorId);
             Native->ids.ProductId = Flash.Int("ProductId", chip);
             Native->ids.ChipRevision = Flash.Int("Revision", 1);
-            Native->detectedFlash.deviceModel = (uint)Flash.Int("FlashModel", 0);
+            Native->detectedFlash.deviceModel = (uint)Flash.Int("FlashModel", ChipCatalogue.DefaultFlashModel);
             return true;
         }
 
@@ -150,6 +150,7 @@ namespace BeldeFen.Das.DeviceManagement.Access
             get
             {
                 if (Path == null || !Present || Rebooting) return DeviceMode.Offline;
+                if (Native->detectedFlash.deviceModel == 0) return DeviceMode.NoDriver;   // flash chip not recognised
                 return HasFirmware ? DeviceMode.Normal : DeviceMode.BootLoader;
             }
         }
