@@ -6,7 +6,8 @@ namespace BeldeFen.Das.DotNetApi
 {
     /// <summary>
     /// The firmware part of the working flash image: what a firmware file loaded or the last read
-    /// from the device put there, and what WriteFirmwareToFlashAsync writes.
+    /// from the device put there, and what WriteFirmwareToFlashAsync writes. The Device* members
+    /// describe the firmware the device itself holds.
     /// </summary>
     public class FirmwareImage : DataChangedHandler
     {
@@ -22,124 +23,25 @@ namespace BeldeFen.Das.DotNetApi
             m_pDevice = pDevice;
         }
 
-        //*****************************************************************************
-        // FirmwareAvailable
-        //
-        // Read-only: the working image holds a firmware
-        //*****************************************************************************
-        public unsafe bool FirmwareAvailable
-        {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get
-            {
-                return Module1.Firmware_Available(m_pDevice);
-            }
-        }
+        // The working image holds a firmware
+        public unsafe bool FirmwareAvailable { [return: MarshalAs(UnmanagedType.U1)] get { return Module1.Firmware_Available(m_pDevice); } }
 
-        //*****************************************************************************
-        // IsDeviceAppROM
-        //
-        // Read-only: the chip runs from ROM and takes an application ROM patch
-        //*****************************************************************************
-        public unsafe bool IsDeviceAppROM
-        {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get
-            {
-                return Module1.Firmware_IsAppRom(m_pDevice);
-            }
-        }
+        // The chip runs from ROM and takes an application ROM patch
+        public unsafe bool IsDeviceAppROM { [return: MarshalAs(UnmanagedType.U1)] get { return Module1.Firmware_IsAppRom(m_pDevice); } }
 
-        //*****************************************************************************
-        // IsDeviceDualFirmware
-        //
-        // Read-only: the chip keeps two firmware banks
-        //*****************************************************************************
-        public unsafe bool IsDeviceDualFirmware
-        {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get
-            {
-                return Module1.Firmware_IsDual(m_pDevice);
-            }
-        }
+        // The device holds an application ROM patch
+        public unsafe bool IsDeviceAppROMPatched { [return: MarshalAs(UnmanagedType.U1)] get { return Module1.Firmware_DevicePatched(m_pDevice); } }
 
-        //*****************************************************************************
-        // Version
-        //
-        // Read-only version of the working firmware; empty when there is none
-        //*****************************************************************************
-        public unsafe string Version
-        {
-            get
-            {
-                return Module1.Firmware_InfoGet(m_pDevice, "Version", false);
-            }
-        }
+        // The chip keeps two firmware banks
+        public unsafe bool IsDeviceDualFirmware { [return: MarshalAs(UnmanagedType.U1)] get { return Module1.Firmware_IsDual(m_pDevice); } }
 
-        //*****************************************************************************
-        // BuildTime / Details
-        //
-        // Read-only build date and description of the working firmware
-        //*****************************************************************************
-        public unsafe string BuildTime
-        {
-            get
-            {
-                return Module1.Firmware_InfoGet(m_pDevice, "BuildTime", false);
-            }
-        }
-
-        public unsafe string Details
-        {
-            get
-            {
-                return Module1.Firmware_InfoGet(m_pDevice, "Details", false);
-            }
-        }
-
-        //*****************************************************************************
-        // DeviceVersion / DeviceBuildTime / DeviceDetails
-        //
-        // Read-only: the same for the firmware the device holds
-        //*****************************************************************************
-        public unsafe string DeviceVersion
-        {
-            get
-            {
-                return Module1.Firmware_InfoGet(m_pDevice, "Version", true);
-            }
-        }
-
-        public unsafe string DeviceBuildTime
-        {
-            get
-            {
-                return Module1.Firmware_InfoGet(m_pDevice, "BuildTime", true);
-            }
-        }
-
-        public unsafe string DeviceDetails
-        {
-            get
-            {
-                return Module1.Firmware_InfoGet(m_pDevice, "Details", true);
-            }
-        }
-
-        //*****************************************************************************
-        // IsDeviceAppROMPatched
-        //
-        // Read-only: the device holds an application ROM patch
-        //*****************************************************************************
-        public unsafe bool IsDeviceAppROMPatched
-        {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get
-            {
-                return Module1.Firmware_DevicePatched(m_pDevice);
-            }
-        }
+        // Version, build date and description; empty when there is no firmware
+        public unsafe string Version { get { return Module1.Firmware_InfoGet(m_pDevice, "Version", false); } }
+        public unsafe string BuildTime { get { return Module1.Firmware_InfoGet(m_pDevice, "BuildTime", false); } }
+        public unsafe string Details { get { return Module1.Firmware_InfoGet(m_pDevice, "Details", false); } }
+        public unsafe string DeviceVersion { get { return Module1.Firmware_InfoGet(m_pDevice, "Version", true); } }
+        public unsafe string DeviceBuildTime { get { return Module1.Firmware_InfoGet(m_pDevice, "BuildTime", true); } }
+        public unsafe string DeviceDetails { get { return Module1.Firmware_InfoGet(m_pDevice, "Details", true); } }
 
         //*****************************************************************************
         // LoadFile / SaveFile
