@@ -451,6 +451,7 @@ namespace BeldeFen.Das.FlashEditor
                             (CurrentDevice.FlashDevice.FlashContent.ConfigSector.DeviceConfigIsValid == false))
                         {
                             currentPlugin.ResetConfiguration(CurrentDevice);
+                            currentPlugin.UpdateControlsFromData();
                         }
 					}
 
