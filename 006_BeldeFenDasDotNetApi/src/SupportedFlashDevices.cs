@@ -149,7 +149,7 @@ namespace BeldeFen.Das.DotNetApi
 
         /// <summary>
         /// The file sits beside the entry executable, so an application at C:\Tools\app.exe saves
-        /// to C:\Tools\Flashes.xml whatever the current directory is.
+        /// to C:\Tools\flashes.xml whatever the current directory is.
         /// </summary>
         private string FlashFilePath
         {
