@@ -80,8 +80,7 @@ namespace BeldeFen.Das.DeviceManagement.Access
                 return Status.Failed;
             lock (Sync)
             {
-                string[] files = Directory.GetFiles(folder, "*.dev");
-                Array.Sort(files, StringComparer.Ordinal);
+                string[] files = KeyFile.DeviceFiles();
                 foreach (Device d in All)
                     if (d.Path != null && Array.IndexOf(files, d.Path) < 0) d.Present = false;
                 foreach (string f in files)

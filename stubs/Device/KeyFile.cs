@@ -13,6 +13,18 @@ namespace BeldeFen.Das.DeviceManagement.Access
     {
         public KeyFile() : base(StringComparer.OrdinalIgnoreCase) { }
 
+        /// <summary>The simulated device files ("*.dev" in the folder named by DAS_DEVICES) in ordinal order; none
+        /// when the folder is not there. The N-th of them that gives a DiskSize is disk N, counting from 1 (disk 0 is
+        /// the system disk), for the WMI and diskpart stand-ins alike.</summary>
+        public static string[] DeviceFiles()
+        {
+            string folder = Environment.GetEnvironmentVariable("DAS_DEVICES");
+            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder)) return new string[0];
+            string[] files = Directory.GetFiles(folder, "*.dev");
+            Array.Sort(files, StringComparer.Ordinal);
+            return files;
+        }
+
         public static KeyFile Load(string path)
         {
             KeyFile k = new KeyFile();

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using BeldeFen.Das.DeviceManagement.Access;
 using System.Text.RegularExpressions;
 
 namespace System.Management
@@ -155,19 +156,11 @@ namespace System.Management
         public static List<ManagementObject> Rows(string wmiClass)
         {
             List<ManagementObject> rows = new List<ManagementObject>();
-            string folder = Folder;
-            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder)) return rows;
-            string[] files = Directory.GetFiles(folder, "*.dev");
-            Array.Sort(files, StringComparer.Ordinal);
+            string[] files = KeyFile.DeviceFiles();
             for (int i = 0; i < files.Length; i++)
             {
-                Dictionary<string, string> k = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                try
-                {
-                    foreach (string line in File.ReadAllLines(files[i]))
-                        if (line.IndexOf('=') > 0 && !line.StartsWith("#"))
-                            k[line.Substring(0, line.IndexOf('=')).Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
-                }
+                KeyFile k;
+                try { k = KeyFile.Load(files[i]); }
                 catch (IOException) { continue; }
                 string v;
                 string serial = k.TryGetValue("Serial", out v) ? v : "";

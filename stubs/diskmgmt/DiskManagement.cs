@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using BeldeFen.Das.DeviceManagement.Access;
 using System.Windows.Forms;
 
 namespace BeldeFen.Das.Stubs
@@ -18,15 +19,10 @@ namespace BeldeFen.Das.Stubs
             ListView list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
             foreach (string column in new[] { "Disk", "Device", "Size", "Style", "Partitions", "File system", "Label", "Drive" })
                 list.Columns.Add(column, 90);
-            string folder = Environment.GetEnvironmentVariable("DAS_DEVICES");
-            string[] files = string.IsNullOrEmpty(folder) || !Directory.Exists(folder) ? new string[0] : Directory.GetFiles(folder, "*.dev");
-            Array.Sort(files, StringComparer.Ordinal);
+            string[] files = KeyFile.DeviceFiles();
             for (int i = 0; i < files.Length; i++)
             {
-                Dictionary<string, string> k = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                foreach (string line in File.ReadAllLines(files[i]))
-                    if (line.IndexOf('=') > 0 && !line.StartsWith("#"))
-                        k[line.Substring(0, line.IndexOf('=')).Trim()] = line.Substring(line.IndexOf('=') + 1).Trim();
+                KeyFile k = KeyFile.Load(files[i]);
                 if (!k.ContainsKey("DiskSize")) continue;
                 Func<string, string> get = key => k.ContainsKey(key) ? k[key] : "";
                 list.Items.Add(new ListViewItem(new[] {

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using BeldeFen.Das.DeviceManagement.Access;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -182,7 +183,7 @@ namespace BeldeFen.Das.Stubs
             if (!Read().ContainsKey("DiskLetter"))
             {
                 // The next letter from F: that no other simulated disk or virtual CD uses.
-                HashSet<string> used = new HashSet<string>(Disks().Values.Concat(AllFiles()).Select(Read)
+                HashSet<string> used = new HashSet<string>(Disks().Values.Concat(KeyFile.DeviceFiles()).Select(Read)
                     .SelectMany(k => new[] { k.ContainsKey("DiskLetter") ? k["DiskLetter"] : "", k.ContainsKey("VcdDrive") ? k["VcdDrive"] : "" }));
                 char c = 'F';
                 while (used.Contains(c + ":")) c++;
@@ -198,19 +199,10 @@ namespace BeldeFen.Das.Stubs
             return true;
         }
 
-        static string[] AllFiles()
-        {
-            string folder = Environment.GetEnvironmentVariable("DAS_DEVICES");
-            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder)) return new string[0];
-            string[] files = Directory.GetFiles(folder, "*.dev");
-            Array.Sort(files, StringComparer.Ordinal);
-            return files;
-        }
-
         /// <summary>Disk number to device file, for the files that give a DiskSize.</summary>
         static Dictionary<int, string> Disks()
         {
-            string[] files = AllFiles();
+            string[] files = KeyFile.DeviceFiles();
             Dictionary<int, string> disks = new Dictionary<int, string>();
             for (int i = 0; i < files.Length; i++)
                 if (Read(files[i]).ContainsKey("DiskSize")) disks[i + 1] = files[i];
@@ -221,12 +213,7 @@ namespace BeldeFen.Das.Stubs
 
         static Dictionary<string, string> Read(string file)
         {
-            Dictionary<string, string> k = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            if (File.Exists(file))
-                foreach (string l in File.ReadAllLines(file))
-                    if (l.IndexOf('=') > 0 && !l.StartsWith("#"))
-                        k[l.Substring(0, l.IndexOf('=')).Trim()] = l.Substring(l.IndexOf('=') + 1).Trim();
-            return k;
+            return File.Exists(file) ? KeyFile.Load(file) : new KeyFile();
         }
 
         /// <summary>Changes the selected disk's Disk* keys, keeping the device file's other lines as they are.</summary>
