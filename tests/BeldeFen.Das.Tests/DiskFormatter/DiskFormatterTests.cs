@@ -1,9 +1,7 @@
-// DiskFormatter.exe is referenced under an alias: it builds the same branding classes as Gateway.exe.
-extern alias DiskFormatterExe;
 using System;
 using System.IO;
 using System.Reflection;
-using DiskFormatterExe::BeldeFen.Das.Gateway;
+using BeldeFen.Das.Gateway;
 using Xunit;
 
 namespace BeldeFen.Das.Tests.DiskFormatter

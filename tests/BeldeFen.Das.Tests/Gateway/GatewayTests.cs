@@ -1,4 +1,3 @@
-extern alias GatewayExe;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -6,9 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using BeldeFen.Das.DotNetApi;
-using GatewayExe::BeldeFen.Das.Gateway;
+using BeldeFen.Das.Gateway;
 using Xunit;
-using App = GatewayExe::BeldeFen.Das.Gateway.Gateway;
+using App = BeldeFen.Das.Gateway.Gateway;
 
 namespace BeldeFen.Das.Tests.Gateway
 {
