@@ -35,8 +35,8 @@ namespace BeldeFen.Das.DotNetApi
             Disable = 1,
             Automatic = 0,
             Default = Automatic, AutoConfigMode = Automatic, WaitForDevice = Automatic, RescanWhenComplete = Automatic,
-            FullWait = Automatic, NoWait = Automatic, NoWaitNoAuth = Automatic,
-            NO_ACTION = Disable, NoChange = Disable,
+            FullWait = Automatic, NoWait = Automatic, NoWaitNoAuth = Automatic, NoChange = Automatic,
+            NO_ACTION = Disable,
             Reconfigure = Force, Reset = Force, RECONFIG_ONLY = Force, REMOUNT_DAS = Force, ResetPexAndUsb = Force,
             ChangeEncryptionSettings = Force
         };

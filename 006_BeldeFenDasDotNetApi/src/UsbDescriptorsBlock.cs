@@ -49,7 +49,7 @@ namespace BeldeFen.Das.DotNetApi
         }
 
         /// <summary>
-        /// Strings hold at most 31 characters; a longer value is cut.
+        /// Strings hold at most 64 characters; a longer value is cut.
         /// </summary>
         public unsafe string UsbSerialNumber
         {

@@ -124,15 +124,19 @@ namespace BeldeFen.Das.DeviceManagement.Access
             Flash.Save(Path);
         }
 
-        /// <summary>The virtual CD shows as a drive while the chip has one and the stored config enables it.</summary>
+        /// <summary>The virtual CD shows as a drive while the chip has one and the stored config enables and shows
+        /// it (EnableVirtualCdSalt is VirtualCdShown); its letter is one no other device file, nor its own disk, uses.</summary>
         public bool UpdateVcdDrive()
         {
             string old = Flash.Get("VcdDrive", "");
-            if (Attributes.HasFlag(ChipAttributes.VirtualCd) && DeviceConfig().Misc.EnableVirtualCd)
+            ConfigSector config = DeviceConfig();
+            if (Attributes.HasFlag(ChipAttributes.VirtualCd) && config.Misc.EnableVirtualCd && config.Misc.EnableVirtualCdSalt)
             {
-                string letter = old;
+                HashSet<string> used = KeyFile.DriveLetters(Path);
+                used.Add(Flash.Get("DiskLetter", ""));
+                string letter = used.Contains(old) ? "" : old;
                 for (char c = 'E'; letter.Length == 0 && c <= 'Z'; c++)
-                    if (!All.Exists(d => d != this && d.Present && d.Flash.Get("VcdDrive", "") == c + ":")) letter = c + ":";
+                    if (!used.Contains(c + ":")) letter = c + ":";
                 Flash["VcdDrive"] = letter;
             }
             else
@@ -170,7 +174,7 @@ namespace BeldeFen.Das.DeviceManagement.Access
             c.Misc.EnableNCQ = !a.HasFlag(ChipAttributes.NcqDisabled);
             c.Misc.EnableSmart = a.HasFlag(ChipAttributes.SmartHealth);
             c.Misc.EnableSmartTemp = a.HasFlag(ChipAttributes.SmartTemperature);
-            c.Misc.EnableVirtualCd = a.HasFlag(ChipAttributes.VirtualCd);
+            c.Misc.EnableVirtualCd = c.Misc.EnableVirtualCdSalt = a.HasFlag(ChipAttributes.VirtualCd);
             c.Misc.EnableSwitchUtilOnDisk = a.HasFlag(ChipAttributes.DiskConfiguration);
             c.Misc.UseLocalHddChipSn = !a.HasFlag(ChipAttributes.Raid);
             c.Raid.RaidMode = RaidConfigBlock.eRaidMode.RAID0;
@@ -230,9 +234,10 @@ namespace BeldeFen.Das.DeviceManagement.Access
 
         public void WriteFirmwareToFlash() { Copy(Work, Flash, FirmwareKeys, "Patch"); }
 
+        /// <summary>A ROM chip keeps its ROM firmware: erasing removes its patch, configuration and virtual CD.</summary>
         public void Erase()
         {
-            foreach (string k in FirmwareKeys) Flash.Remove(k);
+            if (!Attributes.HasFlag(ChipAttributes.AppRom)) foreach (string k in FirmwareKeys) Flash.Remove(k);
             foreach (string k in new[] { "Config", "Patch", "Vcd", "VcdName" }) Flash.Remove(k);
         }
 

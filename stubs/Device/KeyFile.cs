@@ -25,6 +25,18 @@ namespace BeldeFen.Das.DeviceManagement.Access
             return files;
         }
 
+        /// <summary>The drive letters the device files give their disks (DiskLetter) and virtual CDs (VcdDrive), the
+        /// file "except" left out.</summary>
+        public static HashSet<string> DriveLetters(string except)
+        {
+            HashSet<string> used = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (string f in DeviceFiles())
+                if (f != except)
+                    try { KeyFile k = Load(f); used.Add(k.Get("DiskLetter", "")); used.Add(k.Get("VcdDrive", "")); }
+                    catch (IOException) { }
+            return used;
+        }
+
         public static KeyFile Load(string path)
         {
             KeyFile k = new KeyFile();

@@ -150,12 +150,12 @@ public static unsafe partial class Module1
         return Finish(d, flags, Status.OK);
     }
 
-    /// <summary>A change of RAID or encryption mode needs the disks reconfigured; with reconfiguration
-    /// disabled the config is still written and the result is the warning.</summary>
+    /// <summary>A change of RAID or encryption mode needs the disks reconfigured, as does a forced reconfiguration
+    /// (flag 8, a reset); with reconfiguration disabled the config is still written and the result is the warning.</summary>
     static int WriteConfig(Device d, uint flags)
     {
         BeldeFen.Das.Config.StoredConfig.ConfigSector old = d.DeviceConfig();
-        bool change = old.Raid.RaidMode != d.Native->working.Raid.RaidMode || old.Cipher.CipherMode != d.Native->working.Cipher.CipherMode;
+        bool change = (flags & 8) != 0 || old.Raid.RaidMode != d.Native->working.Raid.RaidMode || old.Cipher.CipherMode != d.Native->working.Cipher.CipherMode;
         d.WriteConfigToFlash();
         if (change && (flags & 4) != 0) return Status.ReconfigurationRequired;
         if (change)

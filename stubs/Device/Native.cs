@@ -64,7 +64,7 @@ namespace BeldeFen.Das.Content
     /// <summary>USB descriptor and SCSI inquiry fields; strings are zero-terminated UTF-16.</summary>
     public unsafe struct UsbDescriptorConfigBlock
     {
-        public const int StringLength = 32;
+        public const int StringLength = 65;   // 64 characters and the terminator
         public ushort VendorId, ProductId;
         public bool BusPower, UasSupported;
         public fixed char SerialNumber[StringLength];

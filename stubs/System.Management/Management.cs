@@ -1,6 +1,7 @@
 // Stand-in for WMI (System.Management), which Mono does not implement. Queries answer from the simulated devices:
 // the "*.dev" files in the folder named by DAS_DEVICES (see stubs/Device). Win32_DiskDrive has a row for each
-// device whose file gives a DiskSize; Win32_CDROMDrive a row for each device showing a virtual CD (VcdDrive).
+// device whose file gives a DiskSize; Win32_CDROMDrive a row for each device showing a virtual CD (VcdDrive, which
+// the device scan run first gives it).
 // ManagementEventWatcher raises EventArrived when a device file appears, goes or is replaced (plug/unplug).
 using System.Collections;
 using System.Collections.Generic;
@@ -156,6 +157,8 @@ namespace System.Management
         public static List<ManagementObject> Rows(string wmiClass)
         {
             List<ManagementObject> rows = new List<ManagementObject>();
+            // A device scan gives each virtual CD shown its drive letter (VcdDrive), also a newly plugged one's.
+            if (wmiClass.Equals("Win32_CDROMDrive", StringComparison.OrdinalIgnoreCase)) Device.Scan(new List<IntPtr>());
             string[] files = KeyFile.DeviceFiles();
             for (int i = 0; i < files.Length; i++)
             {

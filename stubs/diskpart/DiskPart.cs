@@ -183,8 +183,7 @@ namespace BeldeFen.Das.Stubs
             if (!Read().ContainsKey("DiskLetter"))
             {
                 // The next letter from F: that no other simulated disk or virtual CD uses.
-                HashSet<string> used = new HashSet<string>(Disks().Values.Concat(KeyFile.DeviceFiles()).Select(Read)
-                    .SelectMany(k => new[] { k.ContainsKey("DiskLetter") ? k["DiskLetter"] : "", k.ContainsKey("VcdDrive") ? k["VcdDrive"] : "" }));
+                HashSet<string> used = KeyFile.DriveLetters(null);
                 char c = 'F';
                 while (used.Contains(c + ":")) c++;
                 Update(k => k["DiskLetter"] = c + ":");

@@ -58,13 +58,46 @@ namespace BeldeFen.Das.Tests.IsisTool
             Assert.Equal(Key(pcf, "Config"), Key(dev, "Config"));
         }
 
+        [Fact]
+        public void ACipherChangeAfterASerialAndAResetBlankTheDisk()
+        {
+            string dev = Device("a", "0x3102");
+            File.AppendAllText(dev, "DiskStyle=MBR\nDiskPartitions=primary:1048576\nPasswords=AB\n");
+            BritetorDeviceManager manager = new BritetorDeviceManager();
+            manager.ScanForDevices();
+            ConfigData config = manager.Devices[0].FlashDevice.FlashContent.ConfigSector;
+            EncryptionBlock.AesEncryptionMode mode = config.EncryptionSettings.EncryptionMode;
+            config.EncryptionSettings.EncryptionMode = EncryptionBlock.AesEncryptionMode.XTS;
+            string pcf = Path.Combine(folder, "enc.pcf"), batch = Path.Combine(folder, "cmds.txt");
+            Assert.Equal(BritetorErrorCode.Success, config.SaveFile(pcf));
+            config.EncryptionSettings.EncryptionMode = mode;   // the device keeps its own mode until WRC
+            File.WriteAllText(batch, "SER 11\nWRC " + pcf + "\nEXIT\n");
+            TextReader oldIn = Console.In;
+            try
+            {
+                // The request SER cleared must not keep the cipher change from reconfiguring the disk.
+                Assert.Equal(0, new CommandShellParser(new[] { batch }).CommandShellProcessing());
+            }
+            finally
+            {
+                Console.SetIn(oldIn);
+            }
+            Assert.Null(Key(dev, "DiskPartitions"));
+            Assert.Null(Key(dev, "Passwords"));
+
+            File.AppendAllText(dev, "DiskStyle=MBR\nDiskPartitions=primary:1048576\n");
+            Assert.Equal(0, new CommandLineParser(new[] { "/RESET" }).ParseCommandLine());
+            Assert.Null(Key(dev, "DiskStyle"));
+            Assert.Null(Key(dev, "DiskPartitions"));
+        }
+
         [Theory]
         [InlineData(1, "/BAD", "Invalid command line parameters")]
         [InlineData(1, "/WRI:a.pfi /WRF:b.pfw", "Cannot specify WRI")]
         [InlineData(0, "/ERASE", "No devices found")]
         [InlineData(2, "/ERASE", "2 devices detected")]
         [InlineData(1, "/WRC:missing.pcf", "configuration file does not exist")]
-        [InlineData(1, "/WRV:missing.iso", "Virtual CD is not enabled")]
+        [InlineData(1, "/WRV:missing.iso", "ISO image file not found")]
         public void CommandLineRefuses(int devices, string args, string message)
         {
             for (int i = 0; i < devices; i++) Device("d" + i, "0x3101");

@@ -51,7 +51,7 @@ namespace BeldeFen.Das.Tests.VirtualCDUpdater
 
         void Start(bool withDrive)
         {
-            File.WriteAllText(device, "ChipId=0x3101\nSerial=V1\nFirmwareVersion=1.0\n" + (withDrive ? "VcdDrive=E:\n" : ""));
+            if (withDrive) File.WriteAllText(device, "ChipId=0x3101\nSerial=V1\nFirmwareVersion=1.0\n");
             form = new VirtualCDUpdaterForm();
             form.Show();
         }
@@ -87,7 +87,7 @@ namespace BeldeFen.Das.Tests.VirtualCDUpdater
             Assert.True(Get<PictureBox>("pictureBoxLeftArrow").Visible);
             Assert.Equal("No Virtual CDROM available", Get<Label>("labelDrive").Text);
 
-            File.AppendAllText(device, "VcdDrive=E:\n");
+            File.WriteAllText(device, "ChipId=0x3101\nSerial=V1\nFirmwareVersion=1.0\n");   // plugged in: its CD gets E:
             Call("ScanCdDrives");
             Assert.False(Get<Button>("buttonStart").Enabled);
             Assert.False(Get<PictureBox>("pictureBoxUpArrow").Visible);
