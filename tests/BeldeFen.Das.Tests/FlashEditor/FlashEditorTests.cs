@@ -229,5 +229,82 @@ namespace BeldeFen.Das.Tests.FlashEditor
                     typeof(FlashConfiguration).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
             }
         }
+
+        [Fact]
+        public void ConfigurationSavedFromOneDeviceLoadsIntoAnother()
+        {
+            Select("FE01");
+            editor.CurrentDevice.FlashDevice.FlashContent.ConfigSector.UsbDescriptors.ManufacturerName = "Saved Maker";
+            string file = Path.Combine(folder, "saved.pcf");
+            ClickChoosingFile("buttonSaveConfig_Click", file);
+
+            Select("FE02");
+            ClickChoosingFile("buttonLoadConfig_Click", file);
+            Assert.Equal("Saved Maker", editor.CurrentDevice.FlashDevice.FlashContent.ConfigSector.UsbDescriptors.ManufacturerName);
+            Assert.Equal("Saved Maker", editor.Controls.Find("textBoxManufacturer", true)[0].Text);
+        }
+
+        /// <summary>
+        /// Clicks a button whose file dialog is answered with the file's full name, as a user types
+        /// it; a prompt before the dialog (the vendor id warning) gets its default button.
+        /// </summary>
+        void ClickChoosingFile(string handler, string file)
+        {
+            answerTimer.Stop();
+            Timer chooser = new Timer { Interval = 50 };
+            chooser.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.Modal)
+                    {
+                        foreach (Control control in form.Controls)
+                            if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
+                                control.Text = file;
+                        ((Button)form.AcceptButton).PerformClick();
+                        break;
+                    }
+                }
+            };
+            chooser.Start();
+            Click(handler);
+            chooser.Dispose();
+            answerTimer.Start();
+        }
+
+        [Fact]
+        public void CompanyDetailsEnteredOnceFillTheUsbPage()
+        {
+            Select("FE01");
+            answerTimer.Stop();
+            Timer filler = new Timer { Interval = 50 };
+            filler.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is EnterCompanyDetails)
+                    {
+                        form.Controls["textBoxCompanyName"].Text = "Acme Storage";
+                        form.Controls["textBoxVendorId"].Text = "1d6b";
+                        form.Controls["textBoxInquiryVendor"].Text = "ACME";
+                        ((Button)form.AcceptButton).PerformClick();
+                        break;
+                    }
+                    if (form.Modal)
+                    {
+                        form.DialogResult = DialogResult.OK;
+                        break;
+                    }
+                }
+            };
+            filler.Start();
+            Click("toolStripButtonCompanyDetails_Click");
+            filler.Dispose();
+            answerTimer.Start();
+
+            UsbDescriptorsBlock usb = editor.CurrentDevice.FlashDevice.FlashContent.ConfigSector.UsbDescriptors;
+            Assert.Equal("Acme Storage", usb.ManufacturerName);
+            Assert.Equal(0x1D6B, usb.VendorId);
+        }
     }
 }

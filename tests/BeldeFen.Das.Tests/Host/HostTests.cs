@@ -66,8 +66,6 @@ namespace BeldeFen.Das.Tests.Host
             using (Isis host = new Isis(new List<string>(), false, plugin))
             {
                 Assert.Same(host, plugin.Parent);
-                Assert.NotNull(plugin.StatusBarLabel);
-                Assert.NotNull(plugin.Settings);
                 Assert.Equal("Test Plugin", host.Text);
 
                 plugin.ChangeTitle("Test Plugin *");

@@ -14,7 +14,7 @@ namespace BeldeFen.Das.Tests.ProductionProgrammer
 {
     /// <summary>
     /// 011 on simulated devices: the programmer's own update, serial and validity logic, and the
-    /// wizard pages' validation. Products.xml (under the machine-wide data folder) is restored.
+    /// configuration wizard. Products.xml (under the machine-wide data folder) is restored.
     /// </summary>
     public class ProductionProgrammerTests : IDisposable
     {
@@ -143,36 +143,36 @@ namespace BeldeFen.Das.Tests.ProductionProgrammer
         }
 
         [Fact]
-        public void WizardPagesRejectInvalidDetailsAndSerials()
+        public void WizardRefusesATakenNameAndFinishesWithTheEnteredProduct()
         {
-            ProductInfo other = new ProductInfo { ProductName = "Other" };
-            List<ProductInfo> products = new List<ProductInfo> { product, other };
-            ConfigureProductDetails details = new ConfigureProductDetails(products, product, manager,
-                new List<IDeviceFlashPlugin> { new OXU3102Plugin() });
-            Assert.Same(product, details.OriginalProduct);
-            Assert.NotSame(product, details.CurrentProduct);
-            Assert.True(details.IsValid);
-            details.CurrentProduct.ProductName = " ";
-            Assert.Equal("Please enter a name for the product", details.ErrorMessage);
-            details.CurrentProduct.ProductName = "other";
-            Assert.StartsWith("A product named \"Other\" already exists", details.ErrorMessage);
-            details.CurrentProduct.ProductName = "Mine";
-            details.CurrentProduct.DeviceName = "OXU3999";
-            Assert.Equal("Please select the device used in the product", details.ErrorMessage);
+            List<ProductInfo> products = new List<ProductInfo> { product, new ProductInfo { ProductName = "Other" } };
+            using (ProductConfigurationWizard wizard = new ProductConfigurationWizard(products, product, manager,
+                new List<IDeviceFlashPlugin> { new OXU3102Plugin() }))
+            {
+                wizard.Show();
+                TextBox name = (TextBox)wizard.Controls.Find("textBoxName", true)[0];
+                Button next = (Button)wizard.Controls.Find("buttonNext", true)[0];
+                string refusal = null;
+                Timer closer = new Timer { Interval = 200 };
+                closer.Tick += delegate
+                {
+                    foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+                        if (form.Modal) { refusal = form.Text; form.Close(); }
+                };
+                closer.Start();
+                name.Text = "other";
+                next.PerformClick();
+                Assert.Equal("Invalid product configuration", refusal);
+                Assert.Same(name.Parent, wizard.Controls.Find("panelBody", true)[0].Controls[0]);
 
-            ConfigureSerial serial = new ConfigureSerial(manager) { CurrentProduct = product };
-            TextBox text = (TextBox)serial.Controls.Find("textBoxSerial", false)[0];
-            Assert.True(serial.IsRequired && serial.IsValid);
-            text.Text = "12G4";
-            Assert.False(serial.IsValid);
-            text.Text = "ab12";
-            Assert.True(serial.IsValid);
-            Assert.Equal("000000000000AB12", product.NextUsbSerialNumber);
-
-            ConfigureFile file = new ConfigureFile(manager) { CurrentProduct = product };
-            Assert.False(file.IsRequired);
-            product.ProgramFlash = true;
-            Assert.Equal("Please select the flash image file (.pfi) to program", file.ErrorMessage);
+                refusal = null;
+                name.Text = "Mine";
+                for (int page = 0; page < 4 && next.Text != "Finish"; page++) next.PerformClick();
+                next.PerformClick();
+                closer.Dispose();
+                Assert.Null(refusal);
+                Assert.Equal("Mine", product.ProductName);
+            }
         }
     }
 

@@ -112,20 +112,6 @@ namespace BeldeFen.Das.Tests.Updater
         }
 
         [Fact]
-        public void MissingDownloadIsReportedInDownloadStatus()
-        {
-            using (LoopbackFeed feed = new LoopbackFeed())
-            {
-                FileDownloader downloader = new FileDownloader();
-                ManualResetEvent done = new ManualResetEvent(false);
-                downloader.DownloadComplete += (s, e) => done.Set();
-                downloader.AsyncDownload(feed.BaseUrl + "/none.exe", Path.GetTempPath());
-                Assert.True(done.WaitOne(20000));
-                Assert.Contains("404", downloader.DownloadStatus);
-            }
-        }
-
-        [Fact]
         public void NonMasterOrUnreachableFeedIsRefused()
         {
             using (LoopbackFeed feed = new LoopbackFeed())

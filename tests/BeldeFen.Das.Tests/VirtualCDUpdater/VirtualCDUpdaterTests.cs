@@ -12,9 +12,13 @@ namespace BeldeFen.Das.Tests.VirtualCDUpdater
     {
         readonly string folder = Path.Combine(Path.GetTempPath(), "das-vcd-" + Guid.NewGuid().ToString("N"));
         readonly string isoFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "BeldeFen", "ISIS", "VcdUpdater");
-        readonly string device;
+        readonly string device, savedIsos, createdFolder;
         VirtualCDUpdaterForm form;
 
+        /// <summary>
+        /// The program's image folder is emptied so the form starts without an image; its files
+        /// are kept in savedIsos and put back afterwards, and a folder the test created is removed.
+        /// </summary>
         public VirtualCDUpdaterTests()
         {
             Directory.CreateDirectory(folder);
@@ -22,13 +26,23 @@ namespace BeldeFen.Das.Tests.VirtualCDUpdater
             // The device layer is process-wide: scanning the empty folder forgets earlier tests' devices.
             new BeldeFen.Das.DotNetApi.BritetorDeviceManager().ScanForDevices();
             device = Path.Combine(folder, "a.dev");
-            if (Directory.Exists(isoFolder))
-                foreach (string f in Directory.GetFiles(isoFolder)) File.Delete(f);
+            savedIsos = Directory.CreateDirectory(Path.Combine(folder, "saved")).FullName;
+            for (string f = isoFolder; !Directory.Exists(f); f = Path.GetDirectoryName(f))
+                createdFolder = f;
+            if (createdFolder == null)
+                foreach (string f in Directory.GetFiles(isoFolder)) File.Move(f, Path.Combine(savedIsos, Path.GetFileName(f)));
         }
 
         public void Dispose()
         {
             if (form != null) form.Dispose();
+            if (createdFolder == null)
+            {
+                foreach (string f in Directory.GetFiles(isoFolder)) File.Delete(f);
+                foreach (string f in Directory.GetFiles(savedIsos)) File.Move(f, Path.Combine(isoFolder, Path.GetFileName(f)));
+            }
+            else if (Directory.Exists(createdFolder))
+                Directory.Delete(createdFolder, true);
             Directory.Delete(folder, true);
         }
 
