@@ -56,9 +56,11 @@ namespace BeldeFen.Das.AppSupport
                     UpdateCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
 
-            WriteUpdateHistory(newerFile, guid, fileLists);
             InstallUpdateProgress progress = new InstallUpdateProgress(newerFile);
             progress.ShowDialog(this);
+            // Only a download the user installed or saved is recorded.
+            if (progress.InstallingUpdate || progress.SavedUpdate)
+                WriteUpdateHistory(newerFile, guid, fileLists);
             // Install has started the installer, which needs this program closed.
             if (progress.InstallingUpdate)
                 Application.Exit();

@@ -22,6 +22,7 @@ namespace BeldeFen.Das.Updater {
 		private SaveFileDialog saveFileDialog;
 		private string installerFile;
 		private bool installingFile;
+		private bool savedFile;
 
 		/// <summary>
 		/// Clean up any resources being used.
@@ -146,12 +147,18 @@ namespace BeldeFen.Das.Updater {
 				return installingFile;
 			}
 		}
+		public bool SavedFile {
+			get {
+				return savedFile;
+			}
+		}
 		private void buttonSave_Click(object sender, System.EventArgs e) {
 			saveFileDialog.FileName = Path.GetFileName(installerFile);
 			if (saveFileDialog.ShowDialog(this) == DialogResult.OK) {
 				try {
 					string destFile = saveFileDialog.FileName;
 					File.Copy(installerFile, destFile, true);
+					savedFile = true;
 					Process.Start(Path.GetDirectoryName(destFile));
 					Close();
 				} catch (Exception ex) {

@@ -20,6 +20,7 @@ namespace BeldeFen.Das.Updater
         private string destFile;    // Copy of the file that gets downloaded.
         private bool installingUpdate;    // Set to true if we are installing an MSI package while closing.
         private bool downloadComplete;    // Set to true when the download has finished.
+        private bool savedUpdate;    // Set to true if the user saved the downloaded file.
 
         public InstallUpdateProgress(FileDescriptor fileInfo)
         {
@@ -99,6 +100,7 @@ namespace BeldeFen.Das.Updater
                     // Must be read before Close, because FormClosing uses it to choose between
                     // exiting and deleting the file.
                     installingUpdate = downloadCompleteHandler.InstallingFile;
+                    savedUpdate = downloadCompleteHandler.SavedFile;
 
                     this.Close();
                 }
@@ -149,6 +151,12 @@ namespace BeldeFen.Das.Updater
         public bool InstallingUpdate
         {
             get { return installingUpdate; }
+        }
+
+        /// <summary>True when the user saved the download where chosen.</summary>
+        public bool SavedUpdate
+        {
+            get { return savedUpdate; }
         }
 
         private void InstallUpdateProgress_FormClosing(object sender, FormClosingEventArgs e)
