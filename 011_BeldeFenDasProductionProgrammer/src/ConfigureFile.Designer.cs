@@ -106,7 +106,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             // ConfigureFile
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.labelInstruction);
             this.Controls.Add(this.labelDate);
             this.Controls.Add(this.labelVersion);
@@ -118,6 +118,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.Padding = new System.Windows.Forms.Padding(2, 0, 2, 0);
             this.Size = new System.Drawing.Size(465, 282);
             this.VisibleChanged += new System.EventHandler(this.ConfigureFile_VisibleChanged);
+            this.ParentChanged += new System.EventHandler(this.ConfigureFile_ParentChanged);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -30,7 +30,7 @@ namespace BeldeFen.Das.ProductionProgrammer
 
         /// <summary>
         /// The mode page may change the file type, so the texts are refreshed whenever the page
-        /// is shown.
+        /// is shown, and when it is added to the wizard (Mono raises no VisibleChanged then).
         /// </summary>
         private void UpdateControls()
         {
@@ -120,6 +120,11 @@ namespace BeldeFen.Das.ProductionProgrammer
         {
             if (this.Visible && currentProduct != null)
                 this.UpdateControls();
+        }
+
+        private void ConfigureFile_ParentChanged(object sender, EventArgs e)
+        {
+            UpdateControls();
         }
     }
 }

@@ -194,7 +194,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             // ConfigureMode
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.groupBoxModes);
             this.Controls.Add(this.checkBoxAutoProgram);
             this.Controls.Add(this.labelHeader);

@@ -133,7 +133,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.labelDeviceDetails.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.labelDeviceDetails.Location = new System.Drawing.Point(104, 162);
             this.labelDeviceDetails.Name = "labelDeviceDetails";
-            this.labelDeviceDetails.Size = new System.Drawing.Size(270, 20);
+            this.labelDeviceDetails.Size = new System.Drawing.Size(330, 20);
             this.labelDeviceDetails.TabIndex = 9;
             // 
             // checkBoxAppRom
@@ -150,7 +150,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             // ConfigureProductDetails
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.checkBoxAppRom);
             this.Controls.Add(this.labelDeviceDetails);
             this.Controls.Add(this.comboBoxDevice);

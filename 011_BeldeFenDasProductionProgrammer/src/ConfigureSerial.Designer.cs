@@ -58,7 +58,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             // textBoxSerial
             // 
             this.textBoxSerial.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.textBoxSerial.Location = new System.Drawing.Point(124, 63);
+            this.textBoxSerial.Location = new System.Drawing.Point(132, 63);
             this.textBoxSerial.MaxLength = 64;
             this.textBoxSerial.Name = "textBoxSerial";
             this.textBoxSerial.Size = new System.Drawing.Size(250, 20);
@@ -77,7 +77,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             // ConfigureSerial
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.labelInstruction);
             this.Controls.Add(this.textBoxSerial);
             this.Controls.Add(this.labelSerial);

@@ -93,7 +93,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             // ConfigureSummary
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.labelInstruction);
             this.Controls.Add(this.labelFile);
             this.Controls.Add(this.labelSerial);

@@ -44,9 +44,10 @@ namespace BeldeFen.Das.ProductionProgrammer {
 		/// <param name="pluginDetails">The device flash plugins.</param>
 		public ProductConfigurationWizard(List<ProductInfo> availableProducts, ProductInfo initialProduct, BritetorDeviceManager devMan, List<IDeviceFlashPlugin> pluginDetails) {
 			InitializeComponent();
-			// Divides the designed size by Isis.DpiScale; a width of 600 with a scale of 1.25
-			// becomes 480.
-			Size = new Size((int)(Width / Isis.DpiScale), (int)(Height / Isis.DpiScale));
+			// Divides the designed client size by Isis.DpiScale; a width of 600 with a scale of 1.25
+			// becomes 480. Set as the client size: Mono keeps the window's Size when Text adds the
+			// caption, which leaves the pages a smaller client area than designed.
+			ClientSize = new Size((int)(ClientSize.Width / Isis.DpiScale), (int)(ClientSize.Height / Isis.DpiScale));
 			deviceManager = devMan;
 			productDetails = new ConfigureProductDetails(availableProducts, initialProduct, devMan, pluginDetails);
 			// List order is page order. The details page must stay first, since Next treats it as

@@ -174,6 +174,15 @@ namespace BeldeFen.Das.Tests.ProductionProgrammer
             product.ProgramFlash = true;
             Assert.Equal("Please select the flash image file (.pfi) to program", file.ErrorMessage);
         }
+
+        [Fact]
+        public void FilePageAddedToTheWizardShowsTheChosenModesFileType()
+        {
+            ConfigureFile file = new ConfigureFile(manager) { CurrentProduct = product };
+            product.ProgramFlash = product.FirmwareOnly = true;   // as the mode page sets it
+            new Panel().Controls.Add(file);
+            Assert.Contains("(.pfw)", file.Controls.Find("labelHeader", false)[0].Text);
+        }
     }
 
     static class FormCollectionExtensions
