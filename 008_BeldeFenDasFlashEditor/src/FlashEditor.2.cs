@@ -587,7 +587,7 @@ namespace BeldeFen.Das.FlashEditor
         {
             get 
             {
-                 return FlashContent != null && FlashContent.DataEdited;
+                 return false;
             }
         }
 

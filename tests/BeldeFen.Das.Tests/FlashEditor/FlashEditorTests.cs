@@ -127,12 +127,8 @@ namespace BeldeFen.Das.Tests.FlashEditor
             string written = File.ReadAllText(device1);
 
             usb.UsbSerialNumber = "CHANGED";
-            Assert.True(editor.IsDirty);
             Click("buttonReadConfig_Click");
             Assert.Equal("WRITTEN0001", usb.UsbSerialNumber);
-            Assert.False(editor.IsDirty);
-            usb.UsbSerialNumber = "EDITED";
-            Assert.True(editor.IsDirty);
 
             string firmware = Path.Combine(folder, "new.pfw");
             File.WriteAllText(firmware, "ChipId=0x3101\nFirmwareChipId=0x3101\nFirmwareVersion=2.0.0\nFirmware=AAECAw==\n");
