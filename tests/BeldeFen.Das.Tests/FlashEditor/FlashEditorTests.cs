@@ -23,6 +23,7 @@ namespace BeldeFen.Das.Tests.FlashEditor
         readonly Form host = new Form();
         readonly Timer answerTimer = new Timer { Interval = 50 };
         DialogResult answer = DialogResult.Yes;
+        Predicate<Form> fill;   // when set, answers the forms it returns true for, before the plain answer
         int prompts;
 
         public FlashEditorTests()
@@ -39,6 +40,8 @@ namespace BeldeFen.Das.Tests.FlashEditor
             {
                 foreach (Form form in Application.OpenForms)
                 {
+                    if (fill != null && fill(form))
+                        break;
                     if (form.Modal)
                     {
                         prompts++;
@@ -185,26 +188,18 @@ namespace BeldeFen.Das.Tests.FlashEditor
         [Fact]
         public void FlashCatalogueAddsRemovesSavesAndLoadsManufacturers()
         {
-            answerTimer.Stop();
-            Timer filler = new Timer { Interval = 50 };
-            filler.Tick += delegate
+            fill = form =>
             {
-                foreach (Form form in Application.OpenForms)
-                {
-                    AddEditManufacturerFlash added = form as AddEditManufacturerFlash;
-                    if (added != null)
-                    {
-                        added.Id = 0xC2;
-                        added.DisplayName = "Test Flash";
-                        added.DialogResult = DialogResult.OK;
-                        break;
-                    }
-                }
+                AddEditManufacturerFlash added = form as AddEditManufacturerFlash;
+                if (added == null)
+                    return false;
+                added.Id = 0xC2;
+                added.DisplayName = "Test Flash";
+                added.DialogResult = DialogResult.OK;
+                return true;
             };
-            filler.Start();
             Configure("buttonAddManufacturer_Click", null);
-            filler.Dispose();
-            answerTimer.Start();
+            fill = null;
             Assert.Equal("Test Flash", new SupportedFlashDevices().Manufacturers[0xC2].ManufacturerName);
 
             Configure("buttonDeleteManufacturer_Click", "00C2: Test Flash");
@@ -246,57 +241,37 @@ namespace BeldeFen.Das.Tests.FlashEditor
         /// </summary>
         void ClickChoosingFile(string handler, string file)
         {
-            answerTimer.Stop();
-            Timer chooser = new Timer { Interval = 50 };
-            chooser.Tick += delegate
+            fill = form =>
             {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Modal)
-                    {
-                        foreach (Control control in form.Controls)
-                            if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
-                                control.Text = file;
-                        ((Button)form.AcceptButton).PerformClick();
-                        break;
-                    }
-                }
+                if (!form.Modal)
+                    return false;
+                foreach (Control control in form.Controls)
+                    if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
+                        control.Text = file;
+                ((Button)form.AcceptButton).PerformClick();
+                return true;
             };
-            chooser.Start();
             Click(handler);
-            chooser.Dispose();
-            answerTimer.Start();
+            fill = null;
         }
 
         [Fact]
         public void CompanyDetailsEnteredOnceFillTheUsbPage()
         {
             Select("FE01");
-            answerTimer.Stop();
-            Timer filler = new Timer { Interval = 50 };
-            filler.Tick += delegate
+            answer = DialogResult.OK;
+            fill = form =>
             {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is EnterCompanyDetails)
-                    {
-                        form.Controls["textBoxCompanyName"].Text = "Acme Storage";
-                        form.Controls["textBoxVendorId"].Text = "1d6b";
-                        form.Controls["textBoxInquiryVendor"].Text = "ACME";
-                        ((Button)form.AcceptButton).PerformClick();
-                        break;
-                    }
-                    if (form.Modal)
-                    {
-                        form.DialogResult = DialogResult.OK;
-                        break;
-                    }
-                }
+                if (!(form is EnterCompanyDetails))
+                    return false;
+                form.Controls["textBoxCompanyName"].Text = "Acme Storage";
+                form.Controls["textBoxVendorId"].Text = "1d6b";
+                form.Controls["textBoxInquiryVendor"].Text = "ACME";
+                ((Button)form.AcceptButton).PerformClick();
+                return true;
             };
-            filler.Start();
             Click("toolStripButtonCompanyDetails_Click");
-            filler.Dispose();
-            answerTimer.Start();
+            fill = null;
 
             UsbDescriptorsBlock usb = editor.CurrentDevice.FlashDevice.FlashContent.ConfigSector.UsbDescriptors;
             Assert.Equal("Acme Storage", usb.ManufacturerName);
