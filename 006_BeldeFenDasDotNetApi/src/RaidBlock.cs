@@ -20,7 +20,7 @@ namespace BeldeFen.Das.DotNetApi
             RAID_1  = 1,
             RAID_0  = 0,
             Jbod    = 0xFF,
-            UNDEF   = -1
+            UNDEF   = Jbod
         }
 
         unsafe BeldeFen.Das.DeviceManagement.BritetorDevice* m_pDevice;

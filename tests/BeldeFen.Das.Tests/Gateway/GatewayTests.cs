@@ -199,5 +199,24 @@ namespace BeldeFen.Das.Tests.Gateway
             AsyncCommandStatus.WaitForAsyncCommandComplete();
             Assert.Equal(!autoPower, device.FlashDevice.FlashContent.ConfigSector.PowerManagementSettings.EnableAutoPower);
         }
+
+        [Fact]
+        public void WizardStoresNoRaidAsJbodAndSeesNoChangeOnJbod()
+        {
+            MainWindow();
+            BritetorDevice device = AddDevice("0x3102", "JBOD1");
+            RaidControl page = ((List<WizardControl>)Field(new ConfigurationWizard(device), "wizardControls")).Find(c => c is RaidControl) as RaidControl;
+            ((RadioButton)Field(page, "radioButtonNoRaid")).Checked = true;
+            Assert.True(page.ChangesMade);
+            page.SaveChanges();
+            Assert.True(ConfigurationWizard.WriteConfigurationAndWaitForDevice(null, device));
+
+            Assert.Equal(BritetorErrorCode.Success, device.ReadConfigFromFlashAsync());
+            AsyncCommandStatus.WaitForAsyncCommandComplete();
+            Assert.Equal(255, device.FlashDevice.FlashContent.ConfigSector.RaidSettings.RaidMode);
+            ConfigurationWizard again = new ConfigurationWizard(device);
+            Assert.False(again.GlobalChangesMade);
+            Assert.False(again.GlobalReconfigureRequired);
+        }
     }
 }
