@@ -233,6 +233,7 @@ public static unsafe partial class Module1
             for (int i = 0; i < a.Length; i++) patch[i] = (byte)(a[i] ^ (i < r.Length ? r[i] : 0));
             if (patch.Length == 0) return Status.InvalidParameter;
             Device.Copy(rom, d.Work, Device.FirmwareKeys);
+            if (!rom.ContainsKey("FirmwareChipId")) d.Work["FirmwareChipId"] = rom.Get("ChipId", "");
             Device.Copy(app, d.Work, "FirmwareVersion", "FirmwareBuildTime", "FirmwareDetails");
             d.Work.SetBytes("Patch", patch);
             d.SetPatchBounds();
