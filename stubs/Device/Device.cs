@@ -213,6 +213,13 @@ namespace BeldeFen.Das.DeviceManagement.Access
                     if (from.ContainsKey(k)) to[k] = from[k]; else to.Remove(k);
         }
 
+        /// <summary>Copies a firmware file's keys; a file without FirmwareChipId is for the chip its ChipId names.</summary>
+        public static void CopyFirmwareFile(KeyFile file, KeyFile to)
+        {
+            Copy(file, to, FirmwareKeys);
+            if (!file.ContainsKey("FirmwareChipId")) to["FirmwareChipId"] = file.Get("ChipId", "");
+        }
+
         public void SetPatchBounds()
         {
             int fw = Work.Bytes("Firmware").Length, patch = Work.Bytes("Patch").Length;

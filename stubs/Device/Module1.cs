@@ -199,11 +199,7 @@ public static unsafe partial class Module1
             if (c.Length != sizeof(BeldeFen.Das.Config.StoredConfig.ConfigSector)) return Status.InvalidParameter;
             p->working = Device.FromBytes(c);
         }
-        if (firmware)
-        {
-            Device.Copy(k, d.Work, Device.FirmwareKeys);
-            if (!k.ContainsKey("FirmwareChipId")) d.Work["FirmwareChipId"] = k.Get("ChipId", "");
-        }
+        if (firmware) Device.CopyFirmwareFile(k, d.Work);
         if (patch) Device.Copy(k, d.Work, "Patch");
         d.SetPatchBounds();
         return Status.OK;
@@ -232,8 +228,7 @@ public static unsafe partial class Module1
             byte[] r = rom.Bytes("Firmware"), a = app.Bytes("Firmware"), patch = new byte[a.Length];
             for (int i = 0; i < a.Length; i++) patch[i] = (byte)(a[i] ^ (i < r.Length ? r[i] : 0));
             if (patch.Length == 0) return Status.InvalidParameter;
-            Device.Copy(rom, d.Work, Device.FirmwareKeys);
-            if (!rom.ContainsKey("FirmwareChipId")) d.Work["FirmwareChipId"] = rom.Get("ChipId", "");
+            Device.CopyFirmwareFile(rom, d.Work);
             Device.Copy(app, d.Work, "FirmwareVersion", "FirmwareBuildTime", "FirmwareDetails");
             d.Work.SetBytes("Patch", patch);
             d.SetPatchBounds();
