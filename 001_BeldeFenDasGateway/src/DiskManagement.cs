@@ -388,7 +388,9 @@ namespace BeldeFen.Das.Gateway
         {
             Application.DoEvents();
             // Only the message buffers are reset per command. errorDetected stays set for the rest
-            // of the session, so every later command also returns false.
+            // of the session, so every later command also returns false. Error text that arrived
+            // after the previous command's window also makes this command return false.
+            bool lateError = errorMessage.Trim().Length > 0;
             errorMessage = outputMessage = String.Empty;
             if (logFile != null)
             {
@@ -403,9 +405,10 @@ namespace BeldeFen.Das.Gateway
             {
                 Application.DoEvents();
                 MessageBox.Show(null,errorMessage, GatewayBranding.Appearance.TitleBarText, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                errorMessage = String.Empty;
                 return false;
             }
-            return !errorDetected;
+            return !errorDetected && !lateError;
 
         }
 
@@ -419,7 +422,7 @@ namespace BeldeFen.Das.Gateway
             // WaitForExit blocks until diskpart has processed "exit".
             bool ok = SendDiskPartCommand(process, "exit");
             process.WaitForExit();
-            ok = ok && !errorDetected;
+            ok = ok && !errorDetected && (errorMessage.Trim().Length == 0);
             process.CancelErrorRead();
             process.CancelOutputRead();
             if (!process.HasExited)
@@ -513,6 +516,7 @@ namespace BeldeFen.Das.Gateway
             }
             catch
             {
+                diskNumber = -1;
             }
 
             // Returns -1 when no disk matches, when more than one does, or when the WMI query
