@@ -286,7 +286,7 @@ namespace BeldeFen.Das.Gateway
 
                     Cursor.Current = Cursors.Default;
                 }
-                lastLock = now;
+                lastLock = DateTime.Now;
 
                 if (locked)
                 {
