@@ -239,7 +239,7 @@ namespace BeldeFen.Das.Gateway
 				try
 				{
 					// Only if not currently busy with an operation
-					if (!currentOptionControl.SuspendRescan)
+					if ((currentOptionControl == null) || !currentOptionControl.SuspendRescan)
 					{
 						Cursor previousCursor = Cursor.Current;
 
