@@ -146,6 +146,7 @@ namespace BeldeFen.Das.Gateway
 		}
 
 		private Image savedImage = null;
+		private Image uncheckedImage = null;
 		private Color savedBorder;
 
 		private void OptionButton_CheckedChanged(object sender, EventArgs e)
@@ -159,7 +160,7 @@ namespace BeldeFen.Das.Gateway
 					// image saved here and then clears it.
 					if (SelectedImage != null)
 					{
-						savedImage = this.Image;
+						uncheckedImage = this.Image;
 						this.Image = SelectedImage;
 					}
 					// A checked option gets SelectionMargin below it. An unchecked one gets
@@ -175,8 +176,11 @@ namespace BeldeFen.Das.Gateway
 				{
 					if (SelectedImage != null)
 					{
-						this.Image = savedImage;
-						this.savedImage = null;
+						if (enabled)
+							this.Image = uncheckedImage;
+						else
+							savedImage = uncheckedImage;
+						this.uncheckedImage = null;
 					}
 					this.Margin = new Padding(0, 0, 0, GatewayBranding.Appearance.OptionButtonSpacing);
 					ForeColor = GatewayBranding.Appearance.ForegroundColour;
