@@ -218,6 +218,11 @@ namespace BeldeFen.Das.DotNetApi
                     this.offlineDevice.SetUnmanagedDevice(this.m_pOfflineDevice);
                 }
             }
+            else if (this.offlineDevice != null)
+            {
+                this.offlineDevice.SetUnmanagedDevice(null);
+                this.offlineDevice = null;
+            }
         }
 
         //////////////////////////////////////////////////////////////////////
@@ -326,6 +331,7 @@ namespace BeldeFen.Das.DotNetApi
             // Native resources are released only by an explicit Dispose call.
             if (disposing)
             {
+                this.EnableUsbDeviceChangeNotifications(false);
                 this.ReleaseNativeResources();
             }
         }
