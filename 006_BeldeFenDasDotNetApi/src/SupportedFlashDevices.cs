@@ -43,6 +43,7 @@ namespace BeldeFen.Das.DotNetApi
             xmlParser* parser = (xmlParser*)this.parser;
             if (parser != null)
                 Module1.DestroyXmlParser(parser, 1u);
+            this.parser = null;
         }
     
         public Dictionary<int,FlashManufacturerDetails> Manufacturers
