@@ -608,7 +608,7 @@ namespace BeldeFen.Das.FlashEditor
                         System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                         doc.XmlResolver = null;
                         doc.Load(this.openFileDialog.FileName);
-                        if (doc.FirstChild.NamespaceURI.ToLower() != "http://www.beldefen.com/isis/flashdirectory")
+                        if (doc.DocumentElement.NamespaceURI.ToLower() != "http://www.beldefen.com/isis/flashdirectory")
                         {
                             throw new ApplicationException("Not flashes.xml");
                         }

@@ -205,6 +205,18 @@ namespace BeldeFen.Das.Tests.FlashEditor
             Configure("buttonDeleteManufacturer_Click", "00C2: Test Flash");
             Assert.False(editor.DasTools.FlashDevices.Manufacturers.ContainsKey(0xC2));
             Assert.False(new SupportedFlashDevices().Manufacturers.ContainsKey(0xC2));
+
+            // Import copies a catalogue that opens with an XML declaration over flashes.xml.
+            string flashes = Path.Combine(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "flashes.xml");
+            string imported = Path.Combine(folder, "imported.xml");
+            File.WriteAllText(imported, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" + File.ReadAllText(flashes));
+            using (FlashConfiguration dialog = new FlashConfiguration(editor.DasTools.FlashDevices))
+            {
+                // the file dialog opens in the file's folder (by default Mono's opens on a Desktop folder that may not exist)
+                ((FileDialog)typeof(FlashConfiguration).GetField("openFileDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).InitialDirectory = folder;
+                ClickChoosingFile(() => typeof(FlashConfiguration).GetMethod("buttonImport_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { dialog, EventArgs.Empty }), imported);
+            }
+            Assert.Equal(File.ReadAllText(imported), File.ReadAllText(flashes));
         }
 
         /// <summary>Opens Configure Flash Types, selects a manufacturer, clicks a button, then OK.</summary>
@@ -227,19 +239,19 @@ namespace BeldeFen.Das.Tests.FlashEditor
             Select("FE01");
             editor.CurrentDevice.FlashDevice.FlashContent.ConfigSector.UsbDescriptors.ManufacturerName = "Saved Maker";
             string file = Path.Combine(folder, "saved.pcf");
-            ClickChoosingFile("buttonSaveConfig_Click", file);
+            ClickChoosingFile(() => Click("buttonSaveConfig_Click"), file);
 
             Select("FE02");
-            ClickChoosingFile("buttonLoadConfig_Click", file);
+            ClickChoosingFile(() => Click("buttonLoadConfig_Click"), file);
             Assert.Equal("Saved Maker", editor.CurrentDevice.FlashDevice.FlashContent.ConfigSector.UsbDescriptors.ManufacturerName);
             Assert.Equal("Saved Maker", editor.Controls.Find("textBoxManufacturer", true)[0].Text);
         }
 
         /// <summary>
         /// Clicks a button whose file dialog is answered with the file's full name, as a user types
-        /// it; a prompt before the dialog (the vendor id warning) gets its default button.
+        /// it; a prompt around the dialog (the vendor id warning, import's question) gets its default button.
         /// </summary>
-        void ClickChoosingFile(string handler, string file)
+        void ClickChoosingFile(Action click, string file)
         {
             fill = form =>
             {
@@ -251,7 +263,7 @@ namespace BeldeFen.Das.Tests.FlashEditor
                 ((Button)form.AcceptButton).PerformClick();
                 return true;
             };
-            Click(handler);
+            click();
             fill = null;
         }
 
