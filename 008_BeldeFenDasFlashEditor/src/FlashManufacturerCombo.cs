@@ -221,7 +221,7 @@ namespace BeldeFen.Das.FlashEditor
         {
             get
             {
-                if (!DesignMode)
+                if (!DesignMode && manufacturers != null)
                 {
                     // Reverse lookup from the selected details to their key. The first matching
                     // key in dictionary enumeration order wins, and -1 means nothing is selected,
@@ -239,7 +239,7 @@ namespace BeldeFen.Das.FlashEditor
                 if (!DesignMode)
                 {
                     // if value >= 0 and present in the manufacturers dictionary then select the manufacturer otherwise top of the list.
-                    if ((value >= 0) && manufacturers.ContainsKey(value))
+                    if ((value >= 0) && manufacturers != null && manufacturers.ContainsKey(value))
                         SelectedManufacturer = manufacturers[value];
                     else
                         SelectedIndex = 0;
