@@ -374,7 +374,7 @@ namespace BeldeFen.Das.FlashEditor
 			// Lets the docked layout settle, so the height tracks the button panel after the port
 			// group is hidden.
 			System.Windows.Forms.Application.DoEvents();
-			this.Height = panelButtons.Bottom;
+			this.ClientSize = new System.Drawing.Size( this.ClientSize.Width, panelButtons.Bottom );
 		}
 	}
 }
