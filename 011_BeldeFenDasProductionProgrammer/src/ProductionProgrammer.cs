@@ -338,9 +338,11 @@ public partial class ProductionProgrammer : PluginSupport.PluginSupport, IDasPlu
         try
         {
             XmlSerializer deserializer = new XmlSerializer(typeof(List<ProductInfo>));
-            TextReader textReader = new StreamReader(ProductsFile);
-            availableProducts = (List<ProductInfo>)deserializer.Deserialize(textReader);
-            textReader.Close();
+            using (TextReader textReader = new StreamReader(ProductsFile))
+            {
+                availableProducts = (List<ProductInfo>)deserializer.Deserialize(textReader);
+                textReader.Close();
+            }
         }
         catch
         {
@@ -512,12 +514,12 @@ public partial class ProductionProgrammer : PluginSupport.PluginSupport, IDasPlu
                 }
                 // currentDevicePlugin is set by PrepareCurrentProduct, so a product must be
                 // prepared before this check runs.
-                if (device.Identifier.DeviceId != currentDevicePlugin.DeviceId)
+                if (currentDevicePlugin == null || device.Identifier.DeviceId != currentDevicePlugin.DeviceId)
                 {
                     if (!suppress)
                     {
                         Splash.HideSplash();
-                        MessageBox.Show(this, "Attached device is not a " + currentDevicePlugin.DeviceName,
+                        MessageBox.Show(this, "Attached device is not a " + (currentDevicePlugin != null ? currentDevicePlugin.DeviceName : currentProduct.DeviceName),
                             "Incorrect device type", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     suppress = true;
