@@ -114,7 +114,8 @@ namespace BeldeFen.Das.Updater
 				if (WebAddress(aPath))
 				{
 					aPath = aPath.Replace('\\', '/');	// be sure that there aren't any \ chars
-					lastSlash = baseFilePath.Length;
+					string webBase = baseFilePath.Replace('\\', '/').TrimEnd('/');
+					lastSlash = (webBase.Length > 0 && aPath.StartsWith(webBase + "/", StringComparison.OrdinalIgnoreCase)) ? webBase.Length : -1;
 					if (lastSlash <= 0)
 					{
 						lastSlash = aPath.LastIndexOf('/');

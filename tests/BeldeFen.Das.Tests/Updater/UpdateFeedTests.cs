@@ -112,6 +112,20 @@ namespace BeldeFen.Das.Tests.Updater
         }
 
         [Fact]
+        public void ProductAreaAtAnAbsoluteAddressOutsideTheMasterFolderIsFollowed()
+        {
+            using (LoopbackFeed feed = new LoopbackFeed())
+            {
+                feed.Add("/upd/master.xml", LoopbackFeed.Feed("Master", LoopbackFeed.Item("AREA", feed.BaseUrl + "/mirror/area.xml", null)));
+                feed.Add("/mirror/area.xml", LoopbackFeed.Feed("Product Area", LoopbackFeed.Item("DEVICE", "files.xml", null)));
+                feed.Add("/mirror/files.xml", LoopbackFeed.Feed("Files", LoopbackFeed.Item("ISIS", "Setup.exe", "2.1.0.0")));
+                List<FileListFeed> lists = new MasterFeed(feed.BaseUrl + "/upd/master.xml").DevicesUsingFile("ISIS");
+                Assert.Single(lists);
+                Assert.Equal(feed.BaseUrl + "/mirror/Setup.exe", lists[0].Files["ISIS"].AbsoluteFilePath);
+            }
+        }
+
+        [Fact]
         public void NonMasterOrUnreachableFeedIsRefused()
         {
             using (LoopbackFeed feed = new LoopbackFeed())
