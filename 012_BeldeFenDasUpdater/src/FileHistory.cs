@@ -117,9 +117,9 @@ namespace BeldeFen.Das.Updater
         List<FileHistoryItem> historyItems = new List<FileHistoryItem>();
 
         /// <summary>
-        /// If the feed can't be read for any reason, a default channel is created and written to
-        /// feedPath at once. A failing Save then escapes the constructor as an
-        /// ApplicationException.
+        /// If the feed can't be read and no file exists at feedPath, a default channel is created
+        /// and written there at once; a feed file that can't be read is left untouched and the
+        /// failure escapes the constructor. A failing Save escapes it as an ApplicationException.
         /// </summary>
         public FileHistoryFeed(string _feedPath)
         {
@@ -132,6 +132,8 @@ namespace BeldeFen.Das.Updater
             }
             catch
             {
+                if (System.IO.File.Exists(feedPath))
+                    throw;
                 Title = "File update history";
                 Description = "Contains ordered information on updates to a specific file";
                 Category = "File History";

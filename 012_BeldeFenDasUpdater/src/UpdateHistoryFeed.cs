@@ -19,9 +19,10 @@ namespace BeldeFen.Das.Updater
 		public UpdateHistoryFeed(string _feedPath)
 		{
 			feedPath = _feedPath;
-			// Any failure to load or parse, such as a missing file, bad XML or a path Uri rejects,
-			// starts a fresh history with default channel fields and writes it at once. A failed
-			// write there escapes the constructor.
+			// A failure to load or parse when no file exists at feedPath starts a fresh history
+			// with default channel fields and writes it at once; a failure with an existing file
+			// escapes the constructor and leaves the file untouched. A failed write there escapes
+			// the constructor.
 			try
 			{
 				System.Uri xmlLocation = new System.Uri(feedPath);
@@ -30,6 +31,8 @@ namespace BeldeFen.Das.Updater
 			}
 			catch
 			{
+				if (System.IO.File.Exists(feedPath))
+					throw;
 				Title = "DAS Design Base update history";
 				Description = "Contains ordered information on all web updates to DAS Design Base contents";
 				Category = "Design Base History";

@@ -178,6 +178,11 @@ namespace BeldeFen.Das.Tests.Updater
                 Assert.Equal("2.1.0.0", item.Version);
                 Assert.Equal("Files feed", item.Devices);
                 Assert.True((DateTime.Now - item.DownloadDate).TotalMinutes < 5);
+
+                // A history file that can't be read is left as it is, not written over.
+                File.WriteAllText(path, "damaged");
+                Assert.ThrowsAny<Exception>(() => new UpdateHistoryFeed(path));
+                Assert.Equal("damaged", File.ReadAllText(path));
                 File.Delete(path);
             }
         }
