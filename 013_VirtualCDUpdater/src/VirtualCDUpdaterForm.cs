@@ -569,7 +569,7 @@ namespace VirtualCDUpdater {
 			int progress;
 			BeldeFen.Das.DotNetApi.VirtualCd vcd=null;
 			Cursor prevCursor=null;
-			if (comboBoxCd.SelectedItem!=null) {
+			if (comboBoxCd.SelectedItem!=null && !updateInProgress) {
 				// Set before anything that pumps messages so ScanCdDrives ignores re-entrant
 				// requests; it is cleared only after the finally block has restored the UI.
 				updateInProgress=true;
@@ -612,9 +612,9 @@ namespace VirtualCDUpdater {
 					progressBar.Visible=false;
 					Cursor.Current=prevCursor;
 					CheckButtons();
+					updateInProgress=false;
 				}
 			}
-			updateInProgress=false;
 		}
 		
 		private void comboBoxCd_SelectedIndexChanged(object sender, System.EventArgs e)
