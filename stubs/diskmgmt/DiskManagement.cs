@@ -1,4 +1,4 @@
-// Stand-in for diskmgmt.msc, the Windows Disk Management console that Gateway (002) and the plug-in host (010) open.
+// Stand-in for diskmgmt.msc, the Windows Disk Management console that Gateway and the plug-in host (BeldeFen.Das.PluginSupport) open.
 // A window listing the simulated disks as the diskpart stand-in numbers them (the N-th "*.dev" file, in ordinal
 // order, of the folder named by DAS_DEVICES that gives a DiskSize) with what diskpart recorded on them (Disk* keys).
 // Under Mono "diskmgmt.msc" is found on the PATH: the build writes bin/diskmgmt.msc, a script starting this program.

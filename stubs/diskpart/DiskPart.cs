@@ -1,4 +1,4 @@
-// Stand-in for diskpart.exe, the Windows disk partitioning tool that DiskFormatter (001) drives through its standard
+// Stand-in for diskpart.exe, the Windows disk partitioning tool that DiskFormatter drives through its standard
 // input. It acts on the simulated disks: disk N is the N-th "*.dev" file (ordinal order, counting from 1) in the
 // folder named by DAS_DEVICES that gives a DiskSize, as the System.Management stand-in numbers Win32_DiskDrive.
 // What the commands do is recorded in that device file as Disk* keys (DiskStyle, DiskPartitions, DiskFileSystem,

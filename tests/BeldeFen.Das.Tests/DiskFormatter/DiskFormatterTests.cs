@@ -6,7 +6,7 @@ using Xunit;
 
 namespace BeldeFen.Das.Tests.DiskFormatter
 {
-    /// <summary>DiskFormatter (001) on simulated disks, through the WMI and diskpart stand-ins.</summary>
+    /// <summary>DiskFormatter on simulated disks, through the WMI and diskpart stand-ins.</summary>
     public class DiskFormatterTests : IDisposable
     {
         readonly string folder = Path.Combine(Path.GetTempPath(), "das-disk-" + Guid.NewGuid().ToString("N"));

@@ -7,7 +7,7 @@ using Xunit;
 namespace BeldeFen.Das.Tests.DotNetApi
 {
     /// <summary>
-    /// 006 on simulated devices: each test gets its own DAS_DEVICES folder. One class, so the
+    /// BeldeFen.Das.DotNetApi on simulated devices: each test gets its own DAS_DEVICES folder. One class, so the
     /// tests (which share the process-wide device layer) run one after another.
     /// </summary>
     public class DeviceApiTests : IDisposable

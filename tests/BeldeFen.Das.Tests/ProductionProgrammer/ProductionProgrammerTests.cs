@@ -13,7 +13,7 @@ using Programmer = BeldeFen.Das.ProductionProgrammer.ProductionProgrammer;
 namespace BeldeFen.Das.Tests.ProductionProgrammer
 {
     /// <summary>
-    /// 011 on simulated devices: the programmer's own update, serial and validity logic, and the
+    /// ProductionProgrammer on simulated devices: the programmer's own update, serial and validity logic, and the
     /// configuration wizard. Products.xml (under the machine-wide data folder) is restored.
     /// </summary>
     public class ProductionProgrammerTests : IDisposable

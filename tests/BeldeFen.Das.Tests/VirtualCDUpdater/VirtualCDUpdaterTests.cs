@@ -7,7 +7,7 @@ using Xunit;
 
 namespace BeldeFen.Das.Tests.VirtualCDUpdater
 {
-    /// <summary>VirtualCDUpdater (013) on a simulated device showing its virtual CD as E:.</summary>
+    /// <summary>VirtualCDUpdater on a simulated device showing its virtual CD as E:.</summary>
     public class VirtualCDUpdaterTests : IDisposable
     {
         readonly string folder = Path.Combine(Path.GetTempPath(), "das-vcd-" + Guid.NewGuid().ToString("N"));
