@@ -15,11 +15,11 @@ namespace BeldeFen.Das.DotNetApi
                 // Both the command object and its stage pointer are checked before the
                 // dereference. If either is missing, the result is an empty string, not an
                 // exception.
-                if (Module1.aol() != null && Module1.aoh(Module1.aol()) != null)
+                if (Module1.AsyncCommand_CurrentGet() != null && Module1.AsyncCommand_StagePointerGet(Module1.AsyncCommand_CurrentGet()) != null)
                 { 
                     // Stage numbers that are not listed fall through to an empty string. Several
                     // stages share the same text.
-                    switch(*(int*)Module1.aoh(Module1.aol()))
+                    switch(*(int*)Module1.AsyncCommand_StagePointerGet(Module1.AsyncCommand_CurrentGet()))
                     {
                         case 1:
                             return "Scanning for devices";
@@ -64,9 +64,9 @@ namespace BeldeFen.Das.DotNetApi
             get
             {
                 // If no command exists, Unknown is returned instead of reading a result.
-                if (Module1.aol() != null && Module1.aok(Module1.aol()) != null)
+                if (Module1.AsyncCommand_CurrentGet() != null && Module1.AsyncCommand_ExitCodePointerGet(Module1.AsyncCommand_CurrentGet()) != null)
                 {
-                    return (BritetorErrorCode)Module1.aoi(Module1.aol());
+                    return (BritetorErrorCode)Module1.AsyncCommand_ExitCodeGet(Module1.AsyncCommand_CurrentGet());
                 }
                 else
                     return BritetorErrorCode.BritetorErrorUnknown;
@@ -81,9 +81,9 @@ namespace BeldeFen.Das.DotNetApi
                 maxAttempts = 300;
             int count = 0;
             bool waited = false;
-            if (Module1.aol() != null && Module1.aok(Module1.aol()) != null)
+            if (Module1.AsyncCommand_CurrentGet() != null && Module1.AsyncCommand_ExitCodePointerGet(Module1.AsyncCommand_CurrentGet()) != null)
             {
-                while (!Module1.aoj(Module1.aol()))
+                while (!Module1.AsyncCommand_IsComplete(Module1.AsyncCommand_CurrentGet()))
                 {
                     // The limit is checked before sleeping, so at most 301 checks of the
                     // completion state are made.

@@ -100,11 +100,11 @@ namespace BeldeFen.Das.DotNetApi
         unsafe public void ScanForDevices(Dictionary<int, bool> vendorIds)
         {
             BritetorErrorCode britetorErrorCode;
-            int num = 0;
+            int retries = 0;
             do
             {
                 // Sleep only between attempts, so the first call is not delayed.
-                if (num != 0)
+                if (retries != 0)
                 {
                     Thread.Sleep(1000);
                 }
@@ -114,7 +114,7 @@ namespace BeldeFen.Das.DotNetApi
                     break;
                 }
             }
-            while (num++ < 10);
+            while (retries++ < 10);
             // On any other result, including TooManyRequests after the last retry, the current
             // Devices list is left untouched.
             if ((britetorErrorCode == BritetorErrorCode.OK || britetorErrorCode == BritetorErrorCode.NoPortActivity))
@@ -146,10 +146,10 @@ namespace BeldeFen.Das.DotNetApi
         unsafe public void RescanForDevices(Dictionary<int, bool> vendorIds)
         {
             BritetorErrorCode britetorErrorCode;
-            int num = 0;
+            int retries = 0;
             do
             {
-                if (num != 0)
+                if (retries != 0)
                 {
                     Thread.Sleep(1000);
                 }
@@ -160,7 +160,7 @@ namespace BeldeFen.Das.DotNetApi
                     break;
                 }
             }
-            while (num++ < 10);
+            while (retries++ < 10);
             if ((britetorErrorCode == BritetorErrorCode.OK || britetorErrorCode == BritetorErrorCode.NoPortActivity))
             {
                 AsyncCommandStatus.WaitForAsyncCommandComplete();

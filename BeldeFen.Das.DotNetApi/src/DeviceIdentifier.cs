@@ -32,7 +32,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                int result = Module1.aqa(Module1.apz(m_pDevice));
+                int result = Module1.DeviceIdData_ChipIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
                 return result;
             }
         }
@@ -41,7 +41,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                int result = Module1.apy(Module1.apz(m_pDevice));
+                int result = Module1.DeviceIdData_DeviceIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
                 return result;
             }
         }
@@ -50,7 +50,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                int result = Module1.apu(Module1.apz(m_pDevice));
+                int result = Module1.DeviceIdData_VendorIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
                 return result;
             }
         }
@@ -59,7 +59,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                int result = Module1.apt(Module1.apz(m_pDevice));
+                int result = Module1.DeviceIdData_ProductIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
                 return result;
             }
         }

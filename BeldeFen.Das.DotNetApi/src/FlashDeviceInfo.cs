@@ -22,11 +22,11 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return (int)Module1.ajn(Module1.ajm(this.m_pFlashInfo));
+                return (int)Module1.FlashDeviceInfo_OpcodeSetIdRead(Module1.FlashDeviceInfo_OpcodeSetIdPointerGet(this.m_pFlashInfo));
             }
             set
             {
-                Module1.ajl(this.m_pFlashInfo, (uint)value);
+                Module1.FlashDeviceInfo_OpcodeSetIdSet(this.m_pFlashInfo, (uint)value);
             }
         }
 
@@ -34,11 +34,11 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return (int)Module1.ajk(Module1.ajj(this.m_pFlashInfo));
+                return (int)Module1.FlashDeviceInfo_ParameterSetIdRead(Module1.FlashDeviceInfo_ParameterSetIdPointerGet(this.m_pFlashInfo));
             }
             set
             {
-                Module1.aji(this.m_pFlashInfo, (uint)value);
+                Module1.FlashDeviceInfo_ParameterSetIdSet(this.m_pFlashInfo, (uint)value);
             }
         }
         public override string ToString()

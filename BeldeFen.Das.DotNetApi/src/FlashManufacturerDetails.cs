@@ -34,7 +34,7 @@ namespace BeldeFen.Das.DotNetApi
             // manufacturer value shifted into the high 16 bits. For example, device 5 under
             // manufacturer 2 gives 0x00020005. A device id of 65536 or more would run into the
             // manufacturer bits.
-            BritetorErrorCode britetorErrorCode = errorCode = (BritetorErrorCode)Module1.ajv(Module1.ajp(Module1.ajr()), (uint)deviceId | Module1.aju(this.m_pManufacturer) << 16);
+            BritetorErrorCode britetorErrorCode = errorCode = (BritetorErrorCode)Module1.FlashDevices_Delete(Module1.FlashDirectory_GetDevices(Module1.GetFlashDirectory()), (uint)deviceId | Module1.FlashManufacturer_IdGet(this.m_pManufacturer) << 16);
             // The cached Devices entry is removed only after the native side reports success, so
             // on failure both stay in step. An id that is not in the dictionary is ignored by
             // Remove.

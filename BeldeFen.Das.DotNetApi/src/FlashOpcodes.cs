@@ -28,110 +28,110 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodePageProgram);
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodePageProgram);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodePageProgram, (byte)value);
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodePageProgram, (byte)value);
             }
         }
         public unsafe int WriteEnable
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteEnable);
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteEnable);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteEnable, (byte)value);
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteEnable, (byte)value);
             }
         }
         public unsafe int WriteDisable
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteDisable);
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteDisable);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteDisable, (byte)value);
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteDisable, (byte)value);
             }
         }
         public unsafe int SectorErase
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeSectorErase);
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeSectorErase);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeSectorErase, (byte)value);
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeSectorErase, (byte)value);
             }
         }
         public unsafe int ChipErase
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeChipErase);
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeChipErase);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeChipErase, (byte)value);
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeChipErase, (byte)value);
             }
         }
         public unsafe int Read
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeRead);
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeRead);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeRead, (byte)value);
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeRead, (byte)value);
             }
         }
         public unsafe int ReadStatus
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeReadStatus);
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeReadStatus);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeReadStatus, (byte)value);
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeReadStatus, (byte)value);
             }
         }
         public unsafe int WriteStatus
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteStatus);
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteStatus);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteStatus, (byte)value);
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteStatus, (byte)value);
             }
         }
         public unsafe int WriteStatusEnable
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteStatusEnable);
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteStatusEnable);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteStatusEnable, (byte)value);
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeWriteStatusEnable, (byte)value);
             }
         }
         public unsafe int FastRead
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeFastRead);
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeFastRead);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeFastRead, (byte)value);
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,FlashOpCode.OpCodeIndex.OpCodeFastRead, (byte)value);
             }
         }
 
@@ -143,12 +143,12 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return Module1.akb(this.m_pFlashOpcode,
+                return Module1.FlashOpCode_OpCodeGet(this.m_pFlashOpcode,
                     FlashOpCode.OpCodeIndex.OpCodeDualOutputRead);
             }
             set
             {
-                Module1.aka(this.m_pFlashOpcode,
+                Module1.FlashOpCode_OpCodeSet(this.m_pFlashOpcode,
                     FlashOpCode.OpCodeIndex.OpCodeDualOutputRead, (byte)value);
             }
         }

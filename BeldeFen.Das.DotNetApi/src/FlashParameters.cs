@@ -23,11 +23,11 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return (int)Module1.akl(this.m_pFlashParameter);
+                return (int)Module1.FlashParameter_SectorSize(this.m_pFlashParameter);
             }
             set
             {
-                Module1.akl(this.m_pFlashParameter, (uint)value);
+                Module1.FlashParameter_SectorSize(this.m_pFlashParameter, (uint)value);
             }
         }
 
@@ -35,11 +35,11 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return (int)Module1.akk(this.m_pFlashParameter);
+                return (int)Module1.FlashParameter_SectorCount(this.m_pFlashParameter);
             }
             set
             {
-                Module1.akk(this.m_pFlashParameter, (uint)value);
+                Module1.FlashParameter_SectorCount(this.m_pFlashParameter, (uint)value);
             }
         }
 
@@ -51,11 +51,11 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return (int)Module1.akj(this.m_pFlashParameter);
+                return (int)Module1.FlashParameter_PageSize(this.m_pFlashParameter);
             }
             set
             {
-                Module1.akj(this.m_pFlashParameter, (uint)value);
+                Module1.FlashParameter_PageSize(this.m_pFlashParameter, (uint)value);
             }
         }
 
@@ -63,11 +63,11 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return (int)Module1.aki(this.m_pFlashParameter);
+                return (int)Module1.FlashParameter_Frequency(this.m_pFlashParameter);
             }
             set
             {
-                Module1.aki(this.m_pFlashParameter, (uint)value);
+                Module1.FlashParameter_Frequency(this.m_pFlashParameter, (uint)value);
             }
         }
 
@@ -79,11 +79,11 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return (int)Module1.akh(this.m_pFlashParameter);
+                return (int)Module1.FlashParameter_SpiMode(this.m_pFlashParameter);
             }
             set
             {
-                Module1.akh(this.m_pFlashParameter, (byte)value);
+                Module1.FlashParameter_SpiMode(this.m_pFlashParameter, (byte)value);
             }
         }
 
@@ -91,22 +91,22 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return (int)Module1.akg(this.m_pFlashParameter);
+                return (int)Module1.FlashParameter_BusyBitMask(this.m_pFlashParameter);
             }
             set
             {
-                Module1.akg(this.m_pFlashParameter, (byte)value);
+                Module1.FlashParameter_BusyBitMask(this.m_pFlashParameter, (byte)value);
             }
         }
         public unsafe int CompletionMask
         {
             get
             {
-                return (int)Module1.akf(this.m_pFlashParameter);
+                return (int)Module1.FlashParameter_CompletionMask(this.m_pFlashParameter);
             }
             set
             {
-                Module1.akf(this.m_pFlashParameter,(byte)value);
+                Module1.FlashParameter_CompletionMask(this.m_pFlashParameter,(byte)value);
             }
         }
 

@@ -39,7 +39,7 @@ namespace BeldeFen.Das.DotNetApi
             return (BritetorErrorCode)Module1.VirtualCd_UpdateAsync(GetVirtualCd(), isoFile);
         }
 
-        private unsafe void avy()
+        private unsafe void ReleaseVirtualCd()
         {
             Module1.VirtualCd_Release(m_pVirtualCd);
             m_pVirtualCd = null;

@@ -22,7 +22,7 @@ namespace BeldeFen.Das.DotNetApi
             // constructor leaves null.
             if (m_pDevice != null)
             {
-                result = Module1.ari(m_pDevice);
+                result = Module1.BritetorDevice_VirtualCdGet(m_pDevice);
             }
             else
             {
@@ -35,8 +35,8 @@ namespace BeldeFen.Das.DotNetApi
         {
             if (disposing)
             {
-                // avy runs only on the disposing path, reached through Dispose().
-                avy();
+                // ReleaseVirtualCd runs only on the disposing path, reached through Dispose().
+                ReleaseVirtualCd();
             }
         }
 

@@ -23,16 +23,16 @@ public static unsafe partial class Module1
     static Device D(NativeDevice* p) { return Device.Get(p); }
 
     // ---- native buffers and handles: plain copies of their storage
-    public static void ajd(void* e, void* s) { Buffer.MemoryCopy(s, e, 40, 40); }
-    public static void aje(void* e) { for (int i = 0; i < 40; i++) ((byte*)e)[i] = 0; }
-    public static void ajg(void* e, void* s) { *(byte*)e = *(byte*)s; }
+    public static void NativeBuffer_Assign(void* e, void* s) { Buffer.MemoryCopy(s, e, 40, 40); }
+    public static void NativeBuffer_Release(void* e) { for (int i = 0; i < 40; i++) ((byte*)e)[i] = 0; }
+    public static void NativeHandle_Assign(void* e, void* s) { *(byte*)e = *(byte*)s; }
 
     // ---- device identity
-    public static DeviceIdData* apz(NativeDevice* p) { return &p->ids; }
-    public static int aqa(DeviceIdData* i) { return i->ChipId; }
-    public static int apy(DeviceIdData* i) { return i->DeviceId; }
-    public static int apu(DeviceIdData* i) { return i->VendorId; }
-    public static int apt(DeviceIdData* i) { return i->ProductId; }
+    public static DeviceIdData* BritetorDevice_IdDataGet(NativeDevice* p) { return &p->ids; }
+    public static int DeviceIdData_ChipIdGet(DeviceIdData* i) { return i->ChipId; }
+    public static int DeviceIdData_DeviceIdGet(DeviceIdData* i) { return i->DeviceId; }
+    public static int DeviceIdData_VendorIdGet(DeviceIdData* i) { return i->VendorId; }
+    public static int DeviceIdData_ProductIdGet(DeviceIdData* i) { return i->ProductId; }
     public static int BritetorDevice_ChipRevisionGet(NativeDevice* p) { return p->ids.ChipRevision; }
     public static string BritetorDevice_NameGet(NativeDevice* p) { return BeldeFen.Das.DeviceConfiguration.Devices.Device.NameOf(p->ids.ChipId); }
     public static string BritetorDevice_SerialGet(NativeDevice* p) { return D(p).Flash.Get("Serial", ""); }
@@ -177,11 +177,11 @@ public static unsafe partial class Module1
     }
 
     // ---- asynchronous command status
-    public static AsyncCommand* aol() { return AsyncCommands.Current; }
-    public static int* aoh(AsyncCommand* c) { return &c->stage; }
-    public static int* aok(AsyncCommand* c) { return &c->exitCode; }
-    public static int aoi(AsyncCommand* c) { return c->exitCode; }
-    public static bool aoj(AsyncCommand* c) { return c->complete; }
+    public static AsyncCommand* AsyncCommand_CurrentGet() { return AsyncCommands.Current; }
+    public static int* AsyncCommand_StagePointerGet(AsyncCommand* c) { return &c->stage; }
+    public static int* AsyncCommand_ExitCodePointerGet(AsyncCommand* c) { return &c->exitCode; }
+    public static int AsyncCommand_ExitCodeGet(AsyncCommand* c) { return c->exitCode; }
+    public static bool AsyncCommand_IsComplete(AsyncCommand* c) { return c->complete; }
     public static int AsyncCommand_ProgressGet() { return AsyncCommands.Current == null ? 0 : AsyncCommands.Current->progress; }
 
     // ---- image files (.pfi whole image, .pfw firmware, .pcf config, .ppi/.pfp ROM patch)
@@ -353,7 +353,7 @@ public static unsafe partial class Module1
     }
 
     // ---- virtual CD
-    public static VirtualCD* ari(NativeDevice* p) { return &p->vcd; }
+    public static VirtualCD* BritetorDevice_VirtualCdGet(NativeDevice* p) { return &p->vcd; }
 
     /// <summary>Reads the device files again, then looks for the device showing that drive letter.</summary>
     public static VirtualCD* VirtualCd_Find(string driveLetter)
@@ -391,42 +391,41 @@ public static unsafe partial class Module1
 
     // ---- flash catalogue
     public static FlashDirectory* GetFlashDirectory() { return FlashCatalogue.Directory; }
-    public static FlashDirectory* ajr() { return FlashCatalogue.Directory; }
     public static FlashList* FlashDirectory_GetManufacturers(FlashDirectory* d) { return FlashCatalogue.List(0); }
     public static FlashList* FlashDirectory_GetOpcodes(FlashDirectory* d) { return FlashCatalogue.List(1); }
     public static FlashList* FlashDirectory_GetParameters(FlashDirectory* d) { return FlashCatalogue.List(2); }
-    public static FlashList* ajp(FlashDirectory* d) { return FlashCatalogue.List(3); }
+    public static FlashList* FlashDirectory_GetDevices(FlashDirectory* d) { return FlashCatalogue.List(3); }
     public static int FlashManufacturers_Delete(FlashList* l, uint id) { return FlashCatalogue.Delete(l, id); }
     public static int FlashOpcodes_Delete(FlashList* l, uint id) { return FlashCatalogue.Delete(l, id); }
     public static int FlashParameters_Delete(FlashList* l, uint id) { return FlashCatalogue.Delete(l, id); }
-    public static int ajv(FlashList* l, uint key) { return FlashCatalogue.Delete(l, key); }
-    public static uint aju(FlashManufacturer* m) { return m->id; }
+    public static int FlashDevices_Delete(FlashList* l, uint key) { return FlashCatalogue.Delete(l, key); }
+    public static uint FlashManufacturer_IdGet(FlashManufacturer* m) { return m->id; }
     public static void DestroyXmlParser(xmlParser* p, uint free) { if (free != 0) System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)p); }
 
-    public static uint* ajm(FlashDeviceInfo* f) { return &f->opcodeSetId; }
-    public static uint ajn(uint* r) { return *r; }
-    public static void ajl(FlashDeviceInfo* f, uint v) { f->opcodeSetId = v; }
-    public static uint* ajj(FlashDeviceInfo* f) { return &f->parameterSetId; }
-    public static uint ajk(uint* r) { return *r; }
-    public static void aji(FlashDeviceInfo* f, uint v) { f->parameterSetId = v; }
+    public static uint* FlashDeviceInfo_OpcodeSetIdPointerGet(FlashDeviceInfo* f) { return &f->opcodeSetId; }
+    public static uint FlashDeviceInfo_OpcodeSetIdRead(uint* r) { return *r; }
+    public static void FlashDeviceInfo_OpcodeSetIdSet(FlashDeviceInfo* f, uint v) { f->opcodeSetId = v; }
+    public static uint* FlashDeviceInfo_ParameterSetIdPointerGet(FlashDeviceInfo* f) { return &f->parameterSetId; }
+    public static uint FlashDeviceInfo_ParameterSetIdRead(uint* r) { return *r; }
+    public static void FlashDeviceInfo_ParameterSetIdSet(FlashDeviceInfo* f, uint v) { f->parameterSetId = v; }
 
-    public static byte akb(FlashOpCode* o, FlashOpCode.OpCodeIndex i) { return o->codes[(int)i]; }
-    public static void aka(FlashOpCode* o, FlashOpCode.OpCodeIndex i, byte v) { o->codes[(int)i] = v; }
+    public static byte FlashOpCode_OpCodeGet(FlashOpCode* o, FlashOpCode.OpCodeIndex i) { return o->codes[(int)i]; }
+    public static void FlashOpCode_OpCodeSet(FlashOpCode* o, FlashOpCode.OpCodeIndex i, byte v) { o->codes[(int)i] = v; }
 
-    public static uint akl(FlashParameter* p) { return p->SectorSize; }
-    public static void akl(FlashParameter* p, uint v) { p->SectorSize = v; }
-    public static uint akk(FlashParameter* p) { return p->SectorCount; }
-    public static void akk(FlashParameter* p, uint v) { p->SectorCount = v; }
-    public static uint akj(FlashParameter* p) { return p->PageSize; }
-    public static void akj(FlashParameter* p, uint v) { p->PageSize = v; }
-    public static uint aki(FlashParameter* p) { return p->Frequency; }
-    public static void aki(FlashParameter* p, uint v) { p->Frequency = v; }
-    public static byte akh(FlashParameter* p) { return p->SpiMode; }
-    public static void akh(FlashParameter* p, byte v) { p->SpiMode = v; }
-    public static byte akg(FlashParameter* p) { return p->BusyBitMask; }
-    public static void akg(FlashParameter* p, byte v) { p->BusyBitMask = v; }
-    public static byte akf(FlashParameter* p) { return p->CompletionMask; }
-    public static void akf(FlashParameter* p, byte v) { p->CompletionMask = v; }
+    public static uint FlashParameter_SectorSize(FlashParameter* p) { return p->SectorSize; }
+    public static void FlashParameter_SectorSize(FlashParameter* p, uint v) { p->SectorSize = v; }
+    public static uint FlashParameter_SectorCount(FlashParameter* p) { return p->SectorCount; }
+    public static void FlashParameter_SectorCount(FlashParameter* p, uint v) { p->SectorCount = v; }
+    public static uint FlashParameter_PageSize(FlashParameter* p) { return p->PageSize; }
+    public static void FlashParameter_PageSize(FlashParameter* p, uint v) { p->PageSize = v; }
+    public static uint FlashParameter_Frequency(FlashParameter* p) { return p->Frequency; }
+    public static void FlashParameter_Frequency(FlashParameter* p, uint v) { p->Frequency = v; }
+    public static byte FlashParameter_SpiMode(FlashParameter* p) { return p->SpiMode; }
+    public static void FlashParameter_SpiMode(FlashParameter* p, byte v) { p->SpiMode = v; }
+    public static byte FlashParameter_BusyBitMask(FlashParameter* p) { return p->BusyBitMask; }
+    public static void FlashParameter_BusyBitMask(FlashParameter* p, byte v) { p->BusyBitMask = v; }
+    public static byte FlashParameter_CompletionMask(FlashParameter* p) { return p->CompletionMask; }
+    public static void FlashParameter_CompletionMask(FlashParameter* p, byte v) { p->CompletionMask = v; }
 }
 
 namespace BeldeFen.Das.DeviceManagement

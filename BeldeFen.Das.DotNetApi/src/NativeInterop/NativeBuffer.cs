@@ -15,12 +15,12 @@ namespace NativeInterop
         /// </summary>
         public static unsafe void Assign(NativeBuffer* e, NativeBuffer* s)
         {
-            Module1.ajd(e, s);
+            Module1.NativeBuffer_Assign(e, s);
         }
 
         public unsafe static void Release(NativeBuffer* e)
         {
-            Module1.aje(e);
+            Module1.NativeBuffer_Release(e);
         }
 
         private long storage;

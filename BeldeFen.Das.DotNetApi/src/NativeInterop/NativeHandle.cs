@@ -8,7 +8,7 @@ namespace NativeInterop
     {
         public static unsafe void Assign(NativeHandle* e, NativeHandle* s)
         {
-            Module1.ajg(e, s);
+            Module1.NativeHandle_Assign(e, s);
         }
     }
 }
