@@ -40,8 +40,7 @@ namespace BeldeFen.Das.AppSupport
 
         private DialogResult ShowThreadExceptionDialog(Exception e)
         {
-            string titleMessage;
-            titleMessage = "An unexpected error occurred.\n\n";
+            string titleMessage = "An unexpected error occurred.\n\n";
             // Message and stack trace are both shown; the stack trace may be null, which
             // concatenates as empty.
             titleMessage += e.Message + "\n\nStack Trace:\n" + e.StackTrace;

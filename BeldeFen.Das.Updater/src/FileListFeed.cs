@@ -89,7 +89,7 @@ namespace BeldeFen.Das.Updater
 			{
 				CopyMetadata(item , file);
 				if (flagAsUpdated)
-					((FileDescriptor) Files[guid]).Updated = true;
+					Files[guid].Updated = true;
 			}
 		}
 
@@ -221,9 +221,9 @@ namespace BeldeFen.Das.Updater
 				{
 					// Several feeds can share one dictionary. Each guid gets a single entry, and
 					// each feed using it is listed once in References.
-					if (!((Dictionary<string, FileDescriptorReference>) updatedFiles).ContainsKey(guid))
+					if (!updatedFiles.ContainsKey(guid))
 						updatedFiles.Add(guid, new FileDescriptorReference(file, referenceFeed.Files[guid]));
-					if (!((Dictionary<string, FileDescriptorReference>) updatedFiles)[guid].References.Contains(this))
+					if (!updatedFiles[guid].References.Contains(this))
 						updatedFiles[guid].References.Add(this);
 				}
 			}

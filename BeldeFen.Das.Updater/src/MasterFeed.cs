@@ -81,7 +81,7 @@ namespace BeldeFen.Das.Updater
             {
                 // Compares references, so only the same instance matches, not an equal copy. The
                 // result is null when the feed is not held.
-                if ((object)productAreaFeed == (object)this.ProductAreaFeeds[guid])
+                if (productAreaFeed == this.ProductAreaFeeds[guid])
                 {
                     return guid;
                 }

@@ -119,8 +119,7 @@ namespace BeldeFen.Das.Gateway
 			{
 				pictureBoxIcon.Visible = true;
 
-				Image wait = Gateway.GatewayBranding.Setup.WaitImage;
-				pictureBoxIcon.Image = wait;
+				pictureBoxIcon.Image = Gateway.GatewayBranding.Setup.WaitImage;
 				pictureBoxIcon.Width = pictureBoxIcon.Image.Width + 24;
 
 				// Pads with about one space per font-height of icon width. For example, a 16 px

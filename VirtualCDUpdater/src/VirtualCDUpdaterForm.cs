@@ -133,13 +133,10 @@ namespace VirtualCDUpdater {
 		protected void UpdateCdCombos()
 		{
 			CDDetails selected=null;
-			string selectedDrive=null;
-
-			selectedDrive=string.Empty;
+			string selectedDrive=string.Empty;
 			if (comboBoxCd.SelectedItem!=null) {
 				selectedDrive=((CDDetails)comboBoxCd.SelectedItem).DriveLetter;
 			}
-			selected=null;
 			comboBoxCd.Items.Clear();
 			foreach (CDDetails cdd in CDDetails.AvailableCds.Values) {
 				if (cdd.ValidToDisplay) {
@@ -178,14 +175,12 @@ namespace VirtualCDUpdater {
 			if (cdSelected) {
 				labelDrive.Text=comboBoxCd.SelectedItem.ToString();
 				labelStatus.Text=((CDDetails)comboBoxCd.SelectedItem).VolumeName;
-				Color BLUE=Color.FromArgb(92,150,203);
-				panelDevice.BackColor=BLUE;
+				panelDevice.BackColor=Color.FromArgb(92,150,203);
 			}
 			else {
 				labelDrive.Text="No Virtual CDROM available";
 				labelStatus.Text=String.Empty;
-				Color GREY=Color.FromArgb(200,200,200);
-				panelDevice.BackColor=GREY;
+				panelDevice.BackColor=Color.FromArgb(200,200,200);
 			}
 		}
 
@@ -589,7 +584,6 @@ namespace VirtualCDUpdater {
 						progressBar.Maximum=100;
 						progressBar.Value=0;
 						progressBar.Visible=true;
-						progress=0;
 						do {
 							// Retrieve the current progress data
 							progress=BeldeFen.Das.DotNetApi.AsyncCommandStatus.CurrentProgressPercentage;
@@ -627,10 +621,8 @@ namespace VirtualCDUpdater {
 
 		private string IsoFolderPath {
 			get {
-				string rtnVal=null;
-				object[] attrs=null;
 				Assembly executingAssembly=Assembly.GetExecutingAssembly();
-				attrs=executingAssembly.GetCustomAttributes(typeof(AssemblyCompanyAttribute),false);
+				object[] attrs=executingAssembly.GetCustomAttributes(typeof(AssemblyCompanyAttribute),false);
 				// The assembly must carry Company and Product attributes; if either is missing,
 				// indexing [0] throws.
 				AssemblyCompanyAttribute companyAttr=(AssemblyCompanyAttribute)attrs[0];
@@ -640,18 +632,17 @@ namespace VirtualCDUpdater {
 				string product=productAttr.Product;
 				// For example, a company of "A" and a product of "B" give
 				// <CommonApplicationData>\A\B\VcdUpdater.
-				rtnVal=Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+"\\"+company+"\\"+product+"\\VcdUpdater";
+				string folderPath=Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+"\\"+company+"\\"+product+"\\VcdUpdater";
 				// Create this folder if it doesn't already exist
-				if (!Directory.Exists(rtnVal)) {
-					Directory.CreateDirectory(rtnVal);
+				if (!Directory.Exists(folderPath)) {
+					Directory.CreateDirectory(folderPath);
 				}
-				return rtnVal;
+				return folderPath;
 			}
 		}
 		private string IsoFilePath {
 			get {
-				string[] isos=null;
-				isos=Directory.GetFiles(IsoFolderPath);
+				string[] isos=Directory.GetFiles(IsoFolderPath);
 				if (isos.Length>0) {
 					// Returns whichever file GetFiles lists first, whatever its extension; an
 					// empty folder yields an empty string.
@@ -664,12 +655,9 @@ namespace VirtualCDUpdater {
 		}
 		private void buttonLoadIso_Click(object sender, System.EventArgs e)
 		{
-			string[] isos=null;
-			string initPath=null;
-			isos=null;
 			// Get the name of the file to open, by default from the ISO folder
-			initPath=IsoFolderPath;
-			isos=Directory.GetFiles(initPath);
+			string initPath=IsoFolderPath;
+			string[] isos=Directory.GetFiles(initPath);
 			// Continue to browse the ISO.
 			if (openFileDialog.ShowDialog(this)==DialogResult.OK) {
 				LoadIsoFile(openFileDialog.FileName,true);
@@ -681,11 +669,10 @@ namespace VirtualCDUpdater {
 		private void VirtualCDUpdaterForm_VisibleChanged(object sender, EventArgs e)
 		{
 			// Check we are admin
-			WindowsPrincipal principle=null;
-			principle=new WindowsPrincipal(WindowsIdentity.GetCurrent());
+			WindowsPrincipal principal=new WindowsPrincipal(WindowsIdentity.GetCurrent());
 			// This runs on every visibility change, both when the form is shown and when it is
 			// hidden.
-			bool isAdmin=principle.IsInRole(WindowsBuiltInRole.Administrator);
+			bool isAdmin=principal.IsInRole(WindowsBuiltInRole.Administrator);
 			if (!isAdmin) {
 				Form mainForm;
 				if (Application.OpenForms.Count>0) {
