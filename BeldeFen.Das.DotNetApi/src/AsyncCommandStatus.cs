@@ -19,7 +19,7 @@ namespace BeldeFen.Das.DotNetApi
                 { 
                     // Stage numbers that are not listed fall through to an empty string. Several
                     // stages share the same text.
-                    switch(*(int*)Module1.AsyncCommand_StagePointerGet(Module1.AsyncCommand_CurrentGet()))
+                    switch(*Module1.AsyncCommand_StagePointerGet(Module1.AsyncCommand_CurrentGet()))
                     {
                         case 1:
                             return "Scanning for devices";

@@ -87,8 +87,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                System.IntPtr unmanagedDeviceId = new System.IntPtr(m_pDevice);
-                return unmanagedDeviceId;
+                return new System.IntPtr(m_pDevice);
             }
         }
 
@@ -136,7 +135,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                return (Module1.BritetorDevice_StatusGet(m_pDevice) == 0);
+                return (Module1.BritetorDevice_StatusGet(m_pDevice) == DeviceMode.Offline);
             }
         }
 

@@ -57,8 +57,7 @@ namespace BeldeFen.Das.DotNetApi
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             get
             {
-                bool supportCombiDevices = BritetorDeviceManagerBindings.GetSupportCombiDevices(this.m_pDeviceManager);
-                return supportCombiDevices;
+                return BritetorDeviceManagerBindings.GetSupportCombiDevices(this.m_pDeviceManager);
             }
             [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
@@ -196,7 +195,7 @@ namespace BeldeFen.Das.DotNetApi
             if (this.m_pOfflineDevice != null)
             {
                 // Same type requested: keep the existing native device.
-                if ((int)this.m_pOfflineDevice->dwChipType == (int)eChipId)
+                if (this.m_pOfflineDevice->dwChipType == eChipId)
                 {
                     return;
                 }
@@ -278,10 +277,9 @@ namespace BeldeFen.Das.DotNetApi
         [System.Runtime.CompilerServices.SpecialName]
         protected void raise_UsbDeviceChanged()
         {
-            UsbDeviceChangedHandler handler = null;
             // Copy to a local so a remove on another thread between the null check and the call
             // cannot leave a null delegate.
-            handler = this.usbDeviceChangedHandler;
+            UsbDeviceChangedHandler handler = this.usbDeviceChangedHandler;
             if (handler != null)
             {
                 handler();
@@ -305,12 +303,12 @@ namespace BeldeFen.Das.DotNetApi
         /// </summary>
         private void UsbChanged(object sender, EventArrivedEventArgs e)
         {
-            this.RequestPendingRescan(1000);
+            this.RequestPendingRescan(rescanDelay);
         }
 
         private void DiskChanged(object sender, EventArrivedEventArgs e)
         {
-            this.RequestPendingRescan(1000);
+            this.RequestPendingRescan(rescanDelay);
         }
 
         private void scanTimer_Elapsed(object sender, ElapsedEventArgs e)

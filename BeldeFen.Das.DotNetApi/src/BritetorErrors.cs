@@ -28,21 +28,16 @@ namespace BeldeFen.Das.DotNetApi {
         private void DisposeComponents()
         {
             if (this.components != null) {
-                IDisposable idisposable1 = this.components;
-                if (idisposable1 != null) {
-                    idisposable1.Dispose();
-                }
+                this.components.Dispose();
             }
         }
 
         private void InitializeComponent()
         {
             this.components = new Container();
-            Size size1 = new Size(300, 300);
-            this.Size = size1;
+            this.Size = new Size(300, 300);
             this.Text = "BritetorErrors";
-            Padding padding1 = new Padding(0);
-            base.Padding = padding1;
+            base.Padding = new Padding(0);
             this.AutoScaleMode = AutoScaleMode.Font;
         }
 

@@ -222,9 +222,7 @@ namespace BeldeFen.Das.DotNetApi
             // success whatever happened.
             Britetor.InitConfigData7240(m_pDevice->devNum);
 
-            BritetorErrorCode rc = BritetorErrorCode.BritetorStatusSuccess;
-
-            return rc;
+            return BritetorErrorCode.BritetorStatusSuccess;
         }
 
         //*****************************************************************************

@@ -25,8 +25,7 @@ namespace BeldeFen.Das.DotNetApi
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                var result = dataEdited;
-                return result;
+                return dataEdited;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -61,14 +60,12 @@ namespace BeldeFen.Das.DotNetApi
         [SpecialName]
         protected void raise_DataEditedChanged()
         {
-            var value = (DataEditedChangedHandler)null;
-
             // The local copy keeps a handler removed between the check and the call from causing a
             // null invocation.
-            value = dataEditedChanged;
-            if (value != null)
+            DataEditedChangedHandler handler = dataEditedChanged;
+            if (handler != null)
             {
-                value();
+                handler();
             }
         }
 

@@ -32,8 +32,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                int result = Module1.DeviceIdData_ChipIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
-                return result;
+                return Module1.DeviceIdData_ChipIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
             }
         }
 
@@ -41,8 +40,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                int result = Module1.DeviceIdData_DeviceIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
-                return result;
+                return Module1.DeviceIdData_DeviceIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
             }
         }
 
@@ -50,8 +48,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                int result = Module1.DeviceIdData_VendorIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
-                return result;
+                return Module1.DeviceIdData_VendorIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
             }
         }
 
@@ -59,8 +56,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                int result = Module1.DeviceIdData_ProductIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
-                return result;
+                return Module1.DeviceIdData_ProductIdGet(Module1.BritetorDevice_IdDataGet(m_pDevice));
             }
         }
 

@@ -29,16 +29,15 @@ namespace BeldeFen.Das.DotNetApi
 
         public unsafe BritetorErrorCode RemoveDevice(int deviceId)
         {
-            BritetorErrorCode errorCode;
             // The native call gets one key with the device id in the low 16 bits and the
             // manufacturer value shifted into the high 16 bits. For example, device 5 under
             // manufacturer 2 gives 0x00020005. A device id of 65536 or more would run into the
             // manufacturer bits.
-            BritetorErrorCode britetorErrorCode = errorCode = (BritetorErrorCode)Module1.FlashDevices_Delete(Module1.FlashDirectory_GetDevices(Module1.GetFlashDirectory()), (uint)deviceId | Module1.FlashManufacturer_IdGet(this.m_pManufacturer) << 16);
+            BritetorErrorCode errorCode = (BritetorErrorCode)Module1.FlashDevices_Delete(Module1.FlashDirectory_GetDevices(Module1.GetFlashDirectory()), (uint)deviceId | Module1.FlashManufacturer_IdGet(this.m_pManufacturer) << 16);
             // The cached Devices entry is removed only after the native side reports success, so
             // on failure both stay in step. An id that is not in the dictionary is ignored by
             // Remove.
-            if ((britetorErrorCode == 0))
+            if (errorCode == BritetorErrorCode.Success)
             {
                 this.Devices.Remove(deviceId);
             }

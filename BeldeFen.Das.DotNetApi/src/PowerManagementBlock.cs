@@ -109,7 +109,7 @@ namespace BeldeFen.Das.DotNetApi
             {
                 // Any non-zero mode reads as enabled, so modes other than METHOD3 also count as
                 // on.
-                return (m_pConfigBlock->InterfacePowerMode != 0);
+                return (m_pConfigBlock->InterfacePowerMode != PowerManagementConfigBlock.IPMValue.LSTATE_OFF);
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set

@@ -40,7 +40,7 @@ namespace BeldeFen.Das.DotNetApi
         /// </summary>
         private unsafe void DestroyUnmanagedParser()
         {
-            xmlParser* parser = (xmlParser*)this.parser;
+            xmlParser* parser = this.parser;
             if (parser != null)
                 Module1.DestroyXmlParser(parser, 1u);
             this.parser = null;
@@ -96,7 +96,7 @@ namespace BeldeFen.Das.DotNetApi
                 Module1.FlashDirectory_GetManufacturers(Directory),
                 (uint)manufacturerId);
 
-            if (result == 0)
+            if (result == BritetorErrorCode.Success)
                 Manufacturers.Remove(manufacturerId);
 
             return result;
@@ -116,7 +116,7 @@ namespace BeldeFen.Das.DotNetApi
                 Module1.FlashDirectory_GetOpcodes(Directory),
                 (uint)opcodeId);
 
-            if (result == 0)
+            if (result == BritetorErrorCode.Success)
                 OpcodeSets.Remove(opcodeId);
 
             return result;
@@ -134,7 +134,7 @@ namespace BeldeFen.Das.DotNetApi
                 Module1.FlashDirectory_GetParameters(Directory),
                 (uint)parameterId);
 
-            if (result == 0)
+            if (result == BritetorErrorCode.Success)
                 ParameterSets.Remove(parameterId);
 
             return result;
@@ -156,9 +156,7 @@ namespace BeldeFen.Das.DotNetApi
         {
             get
             {
-                string path = null;
-                path = System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + @"\" + flashFileName;
-                return path;
+                return System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + @"\" + flashFileName;
             }
         }
     }
