@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using BeldeFen.Das.DotNetApi;
 
 namespace BeldeFen.Das.FlashEditor.Device310x
 {
@@ -62,12 +63,12 @@ namespace BeldeFen.Das.FlashEditor.Device310x
             }
 
             // RAID mode -- are RAID controls enabled?
-            radioButtonRaid0.Checked = ConfigSector.RaidSettings.RaidMode == 0;
-            radioButtonRaid1.Checked = ConfigSector.RaidSettings.RaidMode == 1;
+            radioButtonRaid0.Checked = ConfigSector.RaidSettings.RaidMode == (int)RaidBlock.RaidModes.RAID_0;
+            radioButtonRaid1.Checked = ConfigSector.RaidSettings.RaidMode == (int)RaidBlock.RaidModes.RAID_1;
             // With disk storage off, No RAID is forced whatever the stored mode. Each Checked
             // change fires the mode handler, which writes the mode back. A mode other than 0, 1 or
             // 0xFF leaves all three buttons unchecked.
-            radioButtonNone.Checked = ConfigSector.RaidSettings.RaidMode == 0xFF || !checkBoxEnableDiskConfig.Checked;
+            radioButtonNone.Checked = ConfigSector.RaidSettings.RaidMode == (int)RaidBlock.RaidModes.Jbod || !checkBoxEnableDiskConfig.Checked;
             checkBoxPlr.Checked = ConfigSector.RaidSettings.EnablePlr;
 
             UpdateDescription();
@@ -82,15 +83,15 @@ namespace BeldeFen.Das.FlashEditor.Device310x
         {
             if (radioButtonNone.Checked)
             {
-                ConfigSector.RaidSettings.RaidMode = 0xFF;
+                ConfigSector.RaidSettings.RaidMode = (int)RaidBlock.RaidModes.Jbod;
             }
             else if (radioButtonRaid0.Checked)
             {
-                ConfigSector.RaidSettings.RaidMode = 0x00;
+                ConfigSector.RaidSettings.RaidMode = (int)RaidBlock.RaidModes.RAID_0;
             }
             else if (radioButtonRaid1.Checked)
             {
-                ConfigSector.RaidSettings.RaidMode = 0x01;
+                ConfigSector.RaidSettings.RaidMode = (int)RaidBlock.RaidModes.RAID_1;
             }
 
             // PLR and rebuild priority can be edited only in RAID 1.

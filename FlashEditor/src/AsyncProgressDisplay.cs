@@ -67,7 +67,7 @@ namespace BeldeFen.Das.FlashEditor
 				}
 				display.UpdateProgress(100, string.Empty);
 
-				if (device != null && exitCode <= 0 && device.IsOffline)
+				if (device != null && exitCode <= BritetorErrorCode.Success && device.IsOffline)
 				{
 					display.UpdateProgress(100, "Waiting for device to re-enumerate");
 					// 100 tries 500 ms apart give the device about 50 seconds to come back.

@@ -11,7 +11,7 @@ namespace BeldeFen.Das.FlashEditor
 	{
 		public static bool CheckBritetorError(BritetorErrorCode errorCode)
 		{
-			if (errorCode <= 0)
+			if (errorCode <= BritetorErrorCode.Success)
 				return true;
 
 			MessageBox.Show(Form.ActiveForm,

@@ -143,7 +143,7 @@ namespace BeldeFen.Das.FlashEditor
                 }
             }
             this.buttonAddDevice.Enabled = this.buttonEditManufacturer.Enabled = (man != null);
-            this.buttonDeleteManufacturer.Enabled = (man != null) && (man.ManufacturerId != 0);
+            this.buttonDeleteManufacturer.Enabled = (man != null) && (man.ManufacturerId != FlashManufacturerId.None);
         }
 
         private void listBoxDevices_SelectedIndexChanged(object sender, EventArgs e)
@@ -160,7 +160,7 @@ namespace BeldeFen.Das.FlashEditor
                     : null;
             }
             this.buttonEditDevice.Enabled = dev != null;
-            this.buttonDeleteDevice.Enabled = (dev != null) && (man != null) && ((man.ManufacturerId != 0) || (dev.DeviceId != 0));
+            this.buttonDeleteDevice.Enabled = (dev != null) && (man != null) && ((man.ManufacturerId != FlashManufacturerId.None) || (dev.DeviceId != FlashDeviceId.None));
         }
 
         private void SetSelectedOpcode(FlashDeviceListItem device)

@@ -581,8 +581,8 @@ namespace BeldeFen.Das.FlashEditor
 				catch
 				{
 					// On any failure both combos fall back to 0, meaning nothing is selected.
-					comboBoxFlashDevices.SelectedDeviceId = 0;
-					comboBoxFlashManufacturer.SelectedManufacturerId = 0;
+					comboBoxFlashDevices.SelectedDeviceId = FlashDeviceId.None;
+					comboBoxFlashManufacturer.SelectedManufacturerId = FlashManufacturerId.None;
 				}
 				finally
 				{

@@ -734,7 +734,7 @@ namespace BeldeFen.Das.Gateway
                 globalReconfigurationInProgress = true;
 				Cursor.Current = Cursors.WaitCursor;
 
-				if (Gateway.CheckAndDisplayError(device.WriteConfigToFlashAsync()) > 0)
+				if (Gateway.CheckAndDisplayError(device.WriteConfigToFlashAsync()) > BritetorErrorCode.Success)
 				{
 					return false;
 				}

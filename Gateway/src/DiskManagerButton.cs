@@ -85,7 +85,7 @@ namespace BeldeFen.Das.Gateway
 				// On RAID-capable devices, a RaidMode of 255 rules out formatting.
 				return
 					deviceBranding != null && deviceBranding.AutoFormat.SupportDeviceFormat &&
-					(!device.Attributes.RaidSupported || device.FlashDevice.FlashContent.ConfigSector.RaidSettings.RaidMode != 255);
+					(!device.Attributes.RaidSupported || device.FlashDevice.FlashContent.ConfigSector.RaidSettings.RaidMode != (int)RaidBlock.RaidModes.Jbod);
 			}
 		}
 

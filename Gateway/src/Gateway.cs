@@ -1320,7 +1320,7 @@ namespace BeldeFen.Das.Gateway
 		{
 			// Only positive codes are shown. Zero or negative codes are returned without a
 			// message.
-			if ((int)error > 0)
+			if (error > BritetorErrorCode.Success)
 			{
 				MessageBox(Gateway.Instance,
 						   GatewayBranding.ErrorMessages.ErrorMessage((int)error),

@@ -568,7 +568,7 @@ namespace BeldeFen.Das.Gateway
 		private void textKeyPress(object sender, KeyPressEventArgs e)
 		{
 			// Check for 'Return' in the key press to submit the credentials.
-			if (e.KeyChar == 13)
+			if (e.KeyChar == '\r')
 			{
 				// Handling Return stops the text box from also processing the key.
 				e.Handled = true;

@@ -753,7 +753,7 @@ public partial class ProductionProgrammer : PluginSupport.PluginSupport, IDasPlu
                         usbSerialNumberUpdated = UpdateFlashSerialNumber(device);
                         err = device.WriteConfigToFlashAsync(false);
                     }
-                    if (err <= 0)
+                    if (err <= BritetorErrorCode.Success)
                     {
                         // Poll progress until the asynchronous operation completes
                         int progress = 0;

@@ -15,7 +15,7 @@ namespace BeldeFen.Das.ProductionProgrammer
         /// </summary>
         public static void DisplayMessage(IWin32Window owner, BritetorErrorCode err, BritetorDeviceManager deviceManager)
         {
-            if (err <= 0)
+            if (err <= BritetorErrorCode.Success)
             {
                 if (err == BritetorErrorCode.Warn_RequestedReconfigurationRequired)
                 {
