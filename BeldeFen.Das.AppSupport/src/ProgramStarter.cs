@@ -17,7 +17,7 @@ namespace BeldeFen.Das.AppSupport
             Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(exceptionHandler.OnThreadException);
 
             // Configures app start based on arguments given.
-            bool minimise = false, splash = false;
+            bool minimise = false, noSplash = false;
             int argIndex = 0;
 
             while (argIndex < arguments.Count)
@@ -27,9 +27,7 @@ namespace BeldeFen.Das.AppSupport
                 switch (arguments[argIndex].ToLowerInvariant())
                 {
                     case "/minimise": minimise = true; break;
-                    // The flag named splash is set by /nosplash, so true means the splash is
-                    // skipped.
-                    case "/nosplash": splash = true; break;
+                    case "/nosplash": noSplash = true; break;
                 }
 
                 // Every argument starting with "/" is removed, recognised or not, so only
@@ -43,7 +41,7 @@ namespace BeldeFen.Das.AppSupport
 
             // Show startup splash.
             if (!minimise)
-                if (!splash)
+                if (!noSplash)
                     Splash.ShowSplash(500);
 
             Application.Run(new Isis(arguments, minimise, specifiedPlugin));

@@ -95,10 +95,10 @@ namespace BeldeFen.Das.Updater
 
 		private bool WebAddress(string path)
 		{
-			string upperCasePath = path.ToLower();
+			string lowerCasePath = path.ToLower();
 			// The check ignores case and looks only at the prefix, so "https" and "ftps" also
 			// count as web addresses.
-			return (upperCasePath.StartsWith("http") || upperCasePath.StartsWith("ftp"));
+			return (lowerCasePath.StartsWith("http") || lowerCasePath.StartsWith("ftp"));
 		}
 
 		public BritetorFeed(string _feedPath, string baseFilePath)

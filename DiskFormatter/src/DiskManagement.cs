@@ -165,22 +165,22 @@ namespace BeldeFen.Das.Gateway
                                 string bootLetter = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System).Substring(0, 2).ToUpper();
                                 if (postDrives.Length == (preDrives.Length + 1))
                                 {
-                                    foreach (var drive1 in postDrives)
+                                    foreach (var newDrive in postDrives)
                                     {
-                                        bool fail1 = false;
-                                        foreach (var drive2 in preDrives)
+                                        bool existedBefore = false;
+                                        foreach (var oldDrive in preDrives)
                                         {
-                                            if (drive1.Name == drive2.Name)
+                                            if (newDrive.Name == oldDrive.Name)
                                             {
-                                                fail1 = true;
+                                                existedBefore = true;
                                                 break;
                                             }
                                         }
                                         // The new, still unformatted volume is the one not present
                                         // before that reports not ready.
-                                        if (!fail1 && !drive1.IsReady)
+                                        if (!existedBefore && !newDrive.IsReady)
                                         {
-                                            string letter = drive1.Name.Substring(0, 2);
+                                            string letter = newDrive.Name.Substring(0, 2);
                                             // The drive holding the system folder is never
                                             // formatted. In that case ok stays false.
                                             if (letter != bootLetter)
@@ -212,7 +212,7 @@ namespace BeldeFen.Das.Gateway
         /// <returns>The diskpart process object or null</returns>
         System.Diagnostics.Process StartDiskPart(bool createLog)
         {
-            System.Diagnostics.Process p1 = null;
+            System.Diagnostics.Process process = null;
             string message = "Failed to start diskpart.exe";
             try
             {
@@ -234,12 +234,12 @@ namespace BeldeFen.Das.Gateway
                 // StartDiskPart(true). Calling it with false before that, or after the log was
                 // closed, has no writer to write to.
                 logFile.WriteLine(String.Format("OS Version {0} ({1})", System.Environment.OSVersion.VersionString, IntPtr.Size == 8 ? "64 bit" : "32 bit"));
-                p1 = System.Diagnostics.Process.Start(startInfo);
+                process = System.Diagnostics.Process.Start(startInfo);
                 outputMessage = errorMessage = String.Empty;
-                p1.OutputDataReceived += new System.Diagnostics.DataReceivedEventHandler(process_OutputDataReceived);
-                p1.ErrorDataReceived += new System.Diagnostics.DataReceivedEventHandler(process_ErrorDataReceived);
-                p1.BeginOutputReadLine();
-                p1.BeginErrorReadLine();
+                process.OutputDataReceived += new System.Diagnostics.DataReceivedEventHandler(process_OutputDataReceived);
+                process.ErrorDataReceived += new System.Diagnostics.DataReceivedEventHandler(process_ErrorDataReceived);
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
                 // The pause lets a diskpart that fails at startup exit before HasExited is checked
                 // below.
                 Thread.Sleep(500);
@@ -248,12 +248,12 @@ namespace BeldeFen.Das.Gateway
             {
                 message = e.Message;
             }
-            if ((p1 == null) || (p1.HasExited))
+            if ((process == null) || (process.HasExited))
             {
                 MessageBox.Show(null, message, GatewayBranding.Appearance.TitleBarText, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
                 
-            return p1;
+            return process;
         }
 
         /// <summary>
@@ -263,7 +263,7 @@ namespace BeldeFen.Das.Gateway
         /// <returns>operation ok</returns>
         bool PerformFormat(string driveLetter)
         {
-            System.Diagnostics.Process p1 = null;
+            System.Diagnostics.Process process = null;
             string message = "Failed to start format.exe";
 
             Application.DoEvents();
@@ -292,34 +292,34 @@ namespace BeldeFen.Das.Gateway
                 logFile.WriteLine(String.Format("\n>> format {0}", startInfo.Arguments));
                 errorDetected = false;
                 
-                p1 = System.Diagnostics.Process.Start(startInfo);
-                p1.OutputDataReceived += new System.Diagnostics.DataReceivedEventHandler(process_OutputDataReceived);
-                p1.ErrorDataReceived += new System.Diagnostics.DataReceivedEventHandler(process_ErrorDataReceived);
-                p1.BeginOutputReadLine();
-                p1.BeginErrorReadLine();
+                process = System.Diagnostics.Process.Start(startInfo);
+                process.OutputDataReceived += new System.Diagnostics.DataReceivedEventHandler(process_OutputDataReceived);
+                process.ErrorDataReceived += new System.Diagnostics.DataReceivedEventHandler(process_ErrorDataReceived);
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
             }
             catch (Exception e)
             {
                 message=e.Message;
             }
-            if ((p1 == null) || (p1.HasExited))
+            if ((process == null) || (process.HasExited))
             {
                 Application.DoEvents();
                 MessageBox.Show(null,message, GatewayBranding.Appearance.TitleBarText, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             Application.DoEvents();
-            p1.WaitForExit();
-            p1.CancelErrorRead();
-            p1.CancelOutputRead();
+            process.WaitForExit();
+            process.CancelErrorRead();
+            process.CancelOutputRead();
             if (logFile != null)
             {
-                logFile.WriteLine("Exit {0}", p1.ExitCode);
+                logFile.WriteLine("Exit {0}", process.ExitCode);
                 logFile.Close();
                 logFile= null;
             }
-            if (!p1.HasExited)
-                p1.Kill();
+            if (!process.HasExited)
+                process.Kill();
 
             if (errorMessage.Trim().Length>0)
             {
@@ -328,7 +328,7 @@ namespace BeldeFen.Das.Gateway
                 return false;
             }
             // Success needs exit code 0, no stderr text and no "try again" line.
-            return (p1.ExitCode == 0) && (!errorDetected);
+            return (process.ExitCode == 0) && (!errorDetected);
         }
 
         /// <summary>
@@ -454,17 +454,17 @@ namespace BeldeFen.Das.Gateway
             try
             {
                 string type = (is1394 ? "SBP2\\" : "USBSTOR\\DISK&VEN_");
-                ManagementObjectSearcher xsearch = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_DiskDrive");
-                foreach (ManagementObject queryObj in xsearch.Get())
+                ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_DiskDrive");
+                foreach (ManagementObject queryObj in searcher.Get())
                 {
                     Console.WriteLine("-----------------------------------");
                     Console.WriteLine("Win32_DiskDrive instance");
                     Console.WriteLine("-----------------------------------");
                     // The id is upper-cased before comparing, so match and diskSerial only hit
                     // when they are passed in upper case.
-                    string xpnp = queryObj["PNPDeviceID"].ToString().ToUpper();
-                    Console.WriteLine("PNPDeviceID: {0}", xpnp);
-                    if (xpnp.StartsWith(type) && xpnp.Contains(match))
+                    string pnpDeviceId = queryObj["PNPDeviceID"].ToString().ToUpper();
+                    Console.WriteLine("PNPDeviceID: {0}", pnpDeviceId);
+                    if (pnpDeviceId.StartsWith(type) && pnpDeviceId.Contains(match))
                     {
                         try
                         {
@@ -487,16 +487,16 @@ namespace BeldeFen.Das.Gateway
                 // "(1234)" in the caption.
                 if ((diskNumber <= 0) && (diskSerial.Length > 0))
                 {   // second time around we try and find the volume serial number as mentioned in http://en.wikipedia.org/wiki/Small_Computer_System_Interface (Vendor specific)
-                    foreach (ManagementObject queryObj in xsearch.Get())
+                    foreach (ManagementObject queryObj in searcher.Get())
                     {
                         Console.WriteLine("-----------------------------------");
                         Console.WriteLine("Win32_DiskDrive instance");
                         Console.WriteLine("-----------------------------------");
-                        string xpnp = queryObj["PNPDeviceID"].ToString().ToUpper();
-                        string xcaption = queryObj["Caption"].ToString().ToUpper();
-                        Console.WriteLine("PNPDeviceID: {0}", xpnp);
-                        Console.WriteLine("Caption: {0}",xcaption);
-                        if (xpnp.StartsWith(type) && xcaption.Contains(diskSerial))
+                        string pnpDeviceId = queryObj["PNPDeviceID"].ToString().ToUpper();
+                        string caption = queryObj["Caption"].ToString().ToUpper();
+                        Console.WriteLine("PNPDeviceID: {0}", pnpDeviceId);
+                        Console.WriteLine("Caption: {0}",caption);
+                        if (pnpDeviceId.StartsWith(type) && caption.Contains(diskSerial))
                         {
                             try
                             {

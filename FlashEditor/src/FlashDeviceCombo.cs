@@ -87,9 +87,9 @@ namespace BeldeFen.Das.FlashEditor
                 {
                     // Linear scan comparing each value to the selection with ==. Returns the first
                     // matching key, or -1 when nothing is selected or there is no match.
-                    foreach (int index in devices.Keys)
-                        if (devices[index] == SelectedDevice)
-                            return index;
+                    foreach (int deviceId in devices.Keys)
+                        if (devices[deviceId] == SelectedDevice)
+                            return deviceId;
                 }
                 return -1;
             }

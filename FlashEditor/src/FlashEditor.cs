@@ -606,13 +606,13 @@ namespace BeldeFen.Das.FlashEditor
 				// in step. A null device gives a null FlashContent.
 				currentDevice = value;
 
-				// Resolves an issue because CurrrentDevice.FlashDevice.FlashContent.ConfigSector.DeviceConfigIsValid
-				// is not correclty set at the point the BritetorDeviceManager get the notification the device has been removed
+				// Set here because CurrentDevice.FlashDevice.FlashContent.ConfigSector.DeviceConfigIsValid
+				// is not yet correct when the BritetorDeviceManager gets the notification that the device has been removed
 				FlashContent = (CurrentDevice != null ? CurrentDevice.FlashDevice.FlashContent : null);
 			}
 		}
 
-		// Shows whether the device is offline, at the issue loader, or at the selected firmware
+		// Shows whether the device is offline, running firmware (in ROM or in flash) or not running firmware
 		private void UpdateDeviceMode()
 		{
 			if (CurrentDevice.IsOffline)

@@ -226,10 +226,10 @@ namespace BeldeFen.Das.FlashEditor
                     // Reverse lookup from the selected details to their key. The first matching
                     // key in dictionary enumeration order wins, and -1 means nothing is selected,
                     // nothing matched, or design mode.
-                    foreach (int t in manufacturers.Keys)
+                    foreach (int manufacturerId in manufacturers.Keys)
                     {
-                        if (manufacturers[t] == SelectedManufacturer)
-                            return t;
+                        if (manufacturers[manufacturerId] == SelectedManufacturer)
+                            return manufacturerId;
                     }
                 }
                 return -1;

@@ -194,10 +194,10 @@ namespace BeldeFen.Das.Gateway
 
             // The measured height of the intro panel is kept while AutoSize is turned off and its
             // width is widened to match the buttons.
-            int absWidth = borderPanel.Height;
+            int introHeight = borderPanel.Height;
             borderPanel.AutoSize = false;
             borderPanel.Width = width;
-            borderPanel.Height = absWidth;
+            borderPanel.Height = introHeight;
 
             // Apply a size for the selection panel
             this.Height = panelDevices.Bottom;

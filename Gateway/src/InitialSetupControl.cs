@@ -653,8 +653,8 @@ namespace BeldeFen.Das.Gateway
                 // inset of 30; forms smaller than 600 by 400 get 0. The second value becomes the
                 // top padding.
                 int left = Math.Max(0, (Application.OpenForms[0].Width - 600) / 10);
-                int bottom = Math.Max(0, (Application.OpenForms[0].Height - 400) / 10);
-                Padding = new Padding(left, bottom, 0, 0);
+                int top = Math.Max(0, (Application.OpenForms[0].Height - 400) / 10);
+                Padding = new Padding(left, top, 0, 0);
             }
 
             Visible = true;
