@@ -199,9 +199,8 @@ namespace BeldeFen.Das.FlashEditor.Device310x
 
 
 
-		private void checkBoxDisableCacheFlushing_CheckedChanged(object sender, EventArgs e)
+		private void checkBox4KSupport_CheckedChanged(object sender, EventArgs e)
 		{
-            // Wired to checkBox4KSupport in InitializeComponent, so it writes Force4KSupport.
             ConfigSector.MiscellaneousSettings.Force4KSupport = checkBox4KSupport.Checked;
 			UpdateDescription();
 		}
@@ -360,7 +359,7 @@ namespace BeldeFen.Das.FlashEditor.Device310x
 			this.checkBox4KSupport.Text = "Force 4K sector support";
 			this.toolTip.SetToolTip(this.checkBox4KSupport, resources.GetString("checkBox4KSupport.ToolTip"));
 			this.checkBox4KSupport.UseVisualStyleBackColor = true;
-			this.checkBox4KSupport.CheckedChanged += new System.EventHandler(this.checkBoxDisableCacheFlushing_CheckedChanged);
+			this.checkBox4KSupport.CheckedChanged += new System.EventHandler(this.checkBox4KSupport_CheckedChanged);
 			// 
 			// groupBoxOrbSplitting
 			// 

@@ -158,7 +158,7 @@ namespace BeldeFen.Das.FlashEditor.Device310x
         /// <summary>
         /// This handler is wired to checkBoxIPM in InitializeComponent.
         /// </summary>
-        private void radioButtonIPM_CheckedChanged(object sender, EventArgs e)
+        private void checkBoxIPM_CheckedChanged(object sender, EventArgs e)
         {
             ConfigSector.PowerManagementSettings.EnableIpm = this.checkBoxIPM.Checked;
 
@@ -284,7 +284,7 @@ namespace BeldeFen.Das.FlashEditor.Device310x
             this.checkBoxIPM.Text = "Enable IPM";
             this.toolTip.SetToolTip(this.checkBoxIPM, "Check this for IPM support");
             this.checkBoxIPM.UseVisualStyleBackColor = true;
-            this.checkBoxIPM.CheckedChanged += new System.EventHandler(this.radioButtonIPM_CheckedChanged);
+            this.checkBoxIPM.CheckedChanged += new System.EventHandler(this.checkBoxIPM_CheckedChanged);
             // 
             // PowerManagementControl
             // 

@@ -102,7 +102,7 @@ namespace BeldeFen.Das.ProductionProgrammer
             this.Name = "ConfigureSummary";
             this.Padding = new System.Windows.Forms.Padding(2, 0, 2, 0);
             this.Size = new System.Drawing.Size(465, 282);
-            this.VisibleChanged += new System.EventHandler(this.ConfigureMode_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.ConfigureSummary_VisibleChanged);
             this.ParentChanged += new System.EventHandler(this.ConfigureSummary_ParentChanged);
             this.ResumeLayout(false);
 

@@ -43,7 +43,7 @@ namespace BeldeFen.Das.ProductionProgrammer
 		/// Refreshed on show and on reparenting, since the same product instance may have been
 		/// edited on earlier pages without the setter reloading.
 		/// </summary>
-		private void ConfigureMode_VisibleChanged(object sender, EventArgs e)
+		private void ConfigureSummary_VisibleChanged(object sender, EventArgs e)
 		{
 			if (this.Visible)
 				this.UpdateControls();
