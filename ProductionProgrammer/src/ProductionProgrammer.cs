@@ -341,7 +341,6 @@ public partial class ProductionProgrammer : PluginSupport.PluginSupport, IDasPlu
             using (TextReader textReader = new StreamReader(ProductsFile))
             {
                 availableProducts = (List<ProductInfo>)deserializer.Deserialize(textReader);
-                textReader.Close();
             }
         }
         catch
