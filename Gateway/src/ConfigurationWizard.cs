@@ -275,7 +275,7 @@ namespace BeldeFen.Das.Gateway
 		{
 			if ((controlIndex >= 0) && (thisControl != null))
 			{
-				buttonCancel.Visible = (cancelSupported && (thisControl == null)) || !thisControl.HideCancel;
+				buttonCancel.Visible = cancelSupported && !thisControl.HideCancel;
 				thisControl.NextButtonShouldApply = NextButtonShouldApply;
 				
 				EnableButton(buttonBack, BackAvailable);

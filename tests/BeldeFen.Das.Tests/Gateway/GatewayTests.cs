@@ -198,6 +198,22 @@ namespace BeldeFen.Das.Tests.Gateway
             Assert.Equal(BritetorErrorCode.Success, device.ReadConfigFromFlashAsync());
             AsyncCommandStatus.WaitForAsyncCommandComplete();
             Assert.Equal(!autoPower, device.FlashDevice.FlashContent.ConfigSector.PowerManagementSettings.EnableAutoPower);
+
+            // A branding without Cancel text offers no Cancel on the pages (Next has taken its place).
+            string cancelText = App.GatewayBranding.Setup.Wizard.WizardCancel;
+            App.GatewayBranding.Setup.Wizard.WizardCancel = string.Empty;
+            try
+            {
+                using (ConfigurationWizard noCancel = new ConfigurationWizard(device))
+                {
+                    noCancel.Show();
+                    Assert.False(((Control)Field(noCancel, "buttonCancel")).Visible);
+                }
+            }
+            finally
+            {
+                App.GatewayBranding.Setup.Wizard.WizardCancel = cancelText;
+            }
         }
 
         [Fact]
